@@ -154,22 +154,22 @@ namespace XRV
 				}
       }
 
-      // Only the exact words "Checked" and "Unchecked" change the flag; any other text leaves it
+      // Only the exact words "True" and "False" change the flag; any other text leaves it
       // unchanged.
-      if(tempString[1] == "Checked")
+      if(tempString[1] == "True")
       {
         Profile.filamentOn = true;
       }
-      else if(tempString[1] == "Unchecked")
+      else if(tempString[1] == "False")
       {
         Profile.filamentOn = false;
       }
 
-      if(tempString[3] == "Checked")
+      if(tempString[3] == "True")
       {
         Profile.standby = true;
       }
-      else if(tempString[3] == "Unchecked")
+      else if(tempString[3] == "False")
       {
         Profile.standby = false;
       }
@@ -290,7 +290,7 @@ namespace XRV
     public void Fn_CreateSeasoningFile()
     {
       StreamWriter wr = new StreamWriter("Seasoning.dat",false);
-      wr.Write("1/1/2008 12:00 PM, On ");
+      wr.Write("1/1/2008 12:00 PM,True,1,False");
       wr.Close();
     }
 

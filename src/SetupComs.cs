@@ -71,7 +71,12 @@ namespace XRV
 
         private void btn_USB_Click(object sender, EventArgs e)
         {
+            MainTouchForm.PollComsTmr.Enabled = false;
+            TouchScreen.Coms.closeConnection();
             ComTypeSelected = "USB";
+            TouchScreen.Coms.OpenComLink("USB", "", "", "", "", "", "");
+            WriteComsType2File("USB", "", "", "", "", "");
+            MainTouchForm.PollComsTmr.Enabled = true;
         }
 
         private void btn_Ethernet_Click(object sender, EventArgs e)
@@ -163,7 +168,7 @@ namespace XRV
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void btn_Reconnect_Click(object sender, EventArgs e)

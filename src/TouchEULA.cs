@@ -52,8 +52,8 @@ namespace XRV
             }
 
             Agreed = true;
-            // Hiding the modal form ends ShowDialog, returning control to Prompt.
-            this.Hide();
+            // Closing the modal form ends ShowDialog, returning control to Prompt.
+            this.Close();
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace XRV
         private void btn_Disagree_Click(object sender, EventArgs e)
         {
             
-            this.Hide();
+            this.Close();
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

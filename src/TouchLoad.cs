@@ -129,13 +129,13 @@ namespace XRV
 			{
 				this.selectedItem = "";
 			}
-			// Hiding a modal form ends ShowDialog and keeps the object alive for Prompt to read.
-			this.Hide();
+			// Closing a modal form ends ShowDialog and keeps the object alive for Prompt to read.
+			this.Close();
 		}
 
 		private void btn_Cancel_Click(object sender, EventArgs e)
 		{
-			this.Hide();
+			this.Close();
 		}
 
 		private void listProfiles_DoubleClick(object sender, EventArgs e)
@@ -144,7 +144,7 @@ namespace XRV
 			if (listProfiles.SelectedItems.Count == 0)
 				return;
 			this.selectedItem = listProfiles.SelectedItems[0].ToString();
-			this.Hide();
+			this.Close();
 		}
 		
 	}

@@ -44,8 +44,8 @@ namespace XRV
         {
             Button clicked = (Button)sender;
             response = clicked.Text;
-            // Hiding ends the modal ShowDialog call in Prompt, which then reads response.
-            this.Hide();
+            // Closing ends the modal ShowDialog call in Prompt, which then reads response.
+            this.Close();
         }
 
         public static string Prompt(string message)
