@@ -147,6 +147,8 @@ namespace XRV
 
             if (HardwareType == "ETHERNET")
             {
+                // A link still open is closed first, so that its receive thread does not outlive it.
+                closeConnection();
                 m_socClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 IPAddress ipAdd = System.Net.IPAddress.Parse(IPAddress);
                 IPEndPoint remoteEP = new IPEndPoint(ipAdd, int.Parse(portname));
@@ -472,7 +474,7 @@ namespace XRV
                                     xrvForm.ParseCommand(master);
                                 }
                             }
-                            else
+                            else if (LoggingFile != null)
                             {
                                 LoggingFile.WriteInfoToFile("Dropped command");
                             }

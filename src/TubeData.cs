@@ -75,7 +75,7 @@ namespace XRV
                         // A line that has no "=", such as a blank line, matches no case and is
                         // ignored. A known key appearing before any section header looks up the
                         // empty name and throws.
-                        switch (substrings[0].ToLower())
+                        switch (substrings[0].Trim((" \t").ToCharArray()).ToLower())
                         {
                             case "bipolar":
                                 if ((substrings[1].ToLower() == "yes") || (substrings[1].ToLower() == "true"))
