@@ -5,14 +5,14 @@ namespace XRV
 {
     /// <summary>
     /// Modal focal spot choice. The touch screen reads FilamentSelected after ShowDialog and
-    /// clears it; Cancel leaves it "".
+    /// clears it. There is no Cancel: the touch screen sends command 32 whatever the dialog
+    /// returns, so a choice is always made.
     /// </summary>
     public class FilamentSelection : Form
     {
         private System.ComponentModel.IContainer components = null;
         private Button btn_Large;
         private Button btn_Small;
-        private Button btn_Cancel;
         public string FilamentSelected = "";
 
         public FilamentSelection(TouchScreen iSim)
@@ -36,7 +36,6 @@ namespace XRV
         {
             this.btn_Large = new System.Windows.Forms.Button();
             this.btn_Small = new System.Windows.Forms.Button();
-            this.btn_Cancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // btn_Large
@@ -61,25 +60,12 @@ namespace XRV
             this.btn_Small.UseVisualStyleBackColor = true;
             this.btn_Small.Click += new System.EventHandler(this.btn_Filament_Click);
             // 
-            // btn_Cancel
-            // 
-            this.btn_Cancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 18.25F);
-            this.btn_Cancel.Location = new System.Drawing.Point(12, 122);
-            this.btn_Cancel.Name = "btn_Cancel";
-            this.btn_Cancel.Size = new System.Drawing.Size(360, 50);
-            this.btn_Cancel.TabIndex = 2;
-            this.btn_Cancel.Text = "Cancel";
-            this.btn_Cancel.UseVisualStyleBackColor = true;
-            this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            // 
             // FilamentSelection
             // 
-            this.CancelButton = this.btn_Cancel;
-            this.ClientSize = new System.Drawing.Size(384, 184);
+            this.ClientSize = new System.Drawing.Size(384, 124);
             this.ControlBox = false;
             this.Controls.Add(this.btn_Large);
             this.Controls.Add(this.btn_Small);
-            this.Controls.Add(this.btn_Cancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FilamentSelection";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -290,7 +290,8 @@ namespace XRV
 
         private void GetEULAStatus()
         {
-            // eula_always.dat skips the licence prompt. Declining the prompt disposes the form.
+            // eula_always.dat skips the licence prompt. Declining the prompt disposes the form,
+            // and the seasoning check below is not made.
             if (File.Exists(".\\eula_always.dat"))
             {
                 GetComType();
@@ -298,6 +299,7 @@ namespace XRV
             else if (!TouchEULA.Prompt())
             {
                 base.Dispose();
+                return;
             }
             else
             {
@@ -361,14 +363,15 @@ namespace XRV
             else
             {
                 // With no file, the setup dialog is shown and the file it leaves is read in the
-                // serial line layout.
+                // serial line layout. The third line, the baud rate for serial, is the IP address
+                // for Ethernet, which a later re-established link needs.
                 TouchMessageBox.Prompt("Communications Parameters not set, Click ok to setup method of communications");
                 SetupCommunications.ShowDialog();
                 comFile = new FileInfo("ComType.dat");
                 reader = comFile.OpenText();
                 UserSettings.ComType = reader.ReadLine();
                 UserSettings.Portname = reader.ReadLine();
-                UserSettings.baud = reader.ReadLine();
+                UserSettings.baud = UserSettings.IPAddress = reader.ReadLine();
                 UserSettings.dataBits = reader.ReadLine();
                 UserSettings.parity = reader.ReadLine();
                 UserSettings.stopBits = reader.ReadLine();
@@ -433,9 +436,10 @@ namespace XRV
         private void BtnClose_Click(object sender, EventArgs e)
         {
             Coms.closeConnection();
-            if (File.Exists(".\\Controller.dat"))
+            if (File.Exists(".\\Controller.dat") && !gHiddenCloseLatch)
             {
-                // With Controller.dat present, closing the app also shuts Windows down at once.
+                // With Controller.dat present, closing the app also shuts Windows down at once,
+                // unless the hidden close-to-Windows code was entered on the Options tab.
                 Process.Start("shutdown", "/s /t 0");
             }
             Application.Exit();
@@ -582,7 +586,9 @@ namespace XRV
                 File.Create(".\\Classic.dat");
             }
             // The classic marker file is created before the restart so the next start picks the
-            // classic GUI.
+            // classic GUI. The link is closed first, as on Close Application, so that its receive
+            // thread does not keep the old process alive.
+            Coms.closeConnection();
             Application.Restart();
         }
 
@@ -956,8 +962,9 @@ namespace XRV
                 CommunicationsLBL.Text = "Coms Status: Not Active";
                 CommunicationsLBL.BackColor = Color.Red;
                 // Polling stops before the prompt so no ticks run while it waits. It restarts only
-                // on Yes, or later through the Options tab.
+                // on Yes, or later through the Options tab, with a fresh count of 20 ticks.
                 PollComsTmr.Enabled = false;
+                gTimeout = 0;
                 // With no hardware type reported, polling just stops and the label stays red, with
                 // no prompt.
                 if (Coms.GetHardwareType() != "")
