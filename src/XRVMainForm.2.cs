@@ -369,8 +369,8 @@ namespace XRV
                 message = new byte[1];
             }
 
-            // gTimeout grows on every tick, whether or not a reply arrived, and this method never
-            // lowers it. At the 250 ms Ethernet interval, 20 ticks is 5 seconds.
+            // gTimeout grows on every tick, whether or not a reply arrived, and is cleared when the
+            // prompt below opens. At the 250 ms Ethernet interval, 20 ticks is 5 seconds.
             gTimeout++;
             ReceivedData = Coms.Receiver(UserSettings.ComType);
             if (ReceivedData != "")
@@ -390,6 +390,7 @@ namespace XRV
                     // Polling is disabled before the dialog opens so further ticks cannot raise
                     // more prompts while it waits for an answer.
                     CommandPoller.Enabled = false;
+                    gTimeout = 0;
                     // The prompt appears only when Coms reports a hardware type. Otherwise polling
                     // stays off with no message.
                     if (Coms.GetHardwareType() != "")

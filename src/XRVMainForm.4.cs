@@ -347,11 +347,13 @@ namespace XRV
             // 2.5. Both calls use the current culture, so the decimal separator matches.
             string newvalue = Input_ExpoTime.Value.ToString("0");
             Input_ExpoTime.Value = double.Parse(newvalue);
+            Dial_ExpoTime.Value = Input_ExpoTime.Value;
         }
         private void Input_mASet_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_mASet.Value.ToString("0.#");
             Input_mASet.Value = double.Parse(newvalue);
+            Dial_SetmA.Value = Input_mASet.Value;
         }
 
         private void tmr_ExposureTime_Tick(object sender, EventArgs e)
@@ -458,6 +460,7 @@ namespace XRV
         {
             string newvalue = Input_KVSet.Value.ToString("0.#");
             Input_KVSet.Value = double.Parse(newvalue);
+            Dial_SetKV.Value = Input_KVSet.Value;
         }
 
         private void Input_Prewarn_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
@@ -974,11 +977,14 @@ namespace XRV
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShutdownSupply();
+            // One poll tick sends the queued HV-off command before the link closes with the window.
+            CommandPoller_Tick(this, EventArgs.Empty);
+            Close();
         }
 
         public void ShutdownSupply()
         {
-            // Exiting only switches the high voltage button off.
+            // Exiting switches the high voltage button off before the window closes.
             this.btn_HVControl.Value = false;
         }
 
