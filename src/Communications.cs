@@ -442,9 +442,9 @@ namespace XRV
         private IXRVForm xrvForm;
 
         /// <summary>
-        /// Runs until aborted. Bytes from the socket are collected by Buffer, which hands back
-        /// whole commands; each one that passes testData is passed on to ParseCommand on this
-        /// thread.
+        /// Runs until aborted or until the unit closes the link. Bytes from the socket are
+        /// collected by Buffer, which hands back whole commands; each one that passes testData is
+        /// passed on to ParseCommand on this thread.
         /// </summary>
         public void receiveThread()
         {
@@ -458,6 +458,10 @@ namespace XRV
                     if (m_socClient.Connected)
                     {
                         int rec = m_socClient.Receive(data);
+                        // No bytes means the unit closed the link: the thread ends, and the
+                        // lost-comms prompt opens a new link.
+                        if (rec == 0)
+                            break;
                         buffer.add(data, rec);
                         byte[] command;
                         while ((command = buffer.remove()) != null)

@@ -170,7 +170,7 @@ public class FramingTests
     }
 
     [Fact]
-    public void ReopeningEthernetClosesTheOldLinkAndItsThread()
+    public void EthernetThreadEndsWhenTheLinkIsReopenedOrClosedByTheUnit()
     {
         TcpListener unit = new TcpListener(IPAddress.Loopback, 0);
         unit.Start();
@@ -185,6 +185,10 @@ public class FramingTests
             coms.OpenComLink("ETHERNET", "", port, "", "", "", "127.0.0.1");
             Assert.True(old.Poll(2000000, SelectMode.SelectRead) && old.Receive(new byte[1]) == 0);
             Assert.True(first.Join(2000));
+            // The unit closing the new link ends its thread too.
+            Thread next = Harness.Field<Thread>(coms, "recThread");
+            unit.AcceptSocket().Close();
+            Assert.True(next.Join(2000));
         }
         finally
         {
