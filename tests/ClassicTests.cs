@@ -41,7 +41,7 @@ public class ClassicTests : IDisposable
                 else if (DateTime.Now - seen[dialog] > TimeSpan.FromSeconds(5))
                 {
                     unexpected.Add(Says(dialog));
-                    Click((Control)(dialog.CancelButton ?? dialog.AcceptButton));
+                    Harness.Click((Control)(dialog.CancelButton ?? dialog.AcceptButton));
                 }
             }
         };
@@ -115,7 +115,7 @@ public class ClassicTests : IDisposable
                     if (before != null)
                         before(dialog);
                     answered.Add(Says(dialog));
-                    Click(target);
+                    Harness.Click(target);
                     return;
                 }
             }
@@ -174,12 +174,7 @@ public class ClassicTests : IDisposable
             if (page != null && F<TabControl>("tabcontrol1").SelectedTab != page)
                 F<TabControl>("tabcontrol1").SelectedTab = page;
         }
-        Click(control);
-    }
-
-    static void Click(Control control)
-    {
-        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        Harness.Click(control);
     }
 
     void Menu(string name)

@@ -94,6 +94,14 @@ static class Harness
         timer.Start();
     }
 
+    /// <summary>
+    /// A touch on a control that has no PerformClick (gauges, inputs, switches, the movie).
+    /// </summary>
+    public static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
     public static C Find<C>(Control parent, Func<C, bool> match) where C : Control
     {
         foreach (Control child in parent.Controls)
