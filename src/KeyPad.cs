@@ -112,7 +112,7 @@ namespace XRV
         /// <summary>
         /// The current setpoint is shown in the caption; the entry still starts empty.
         /// </summary>
-        public void CustomizeKeyPad(string key, int max, double current)
+        public void CustomizeKeyPad(string key, double max, double current)
         {
             ShowKeyPad(key, max, " (now " + current.ToString("0.##") + ")");
         }
@@ -121,10 +121,10 @@ namespace XRV
         /// OK and Cancel end ShowDialog through their DialogResult; Hide would leave the touch
         /// screen disabled under Mono. The form is only closed, not disposed, so it is reused.
         /// </summary>
-        private void ShowKeyPad(string key, int max, string now)
+        private void ShowKeyPad(string key, double max, string now)
         {
             Text = key;
-            lbl_Caption.Text = key + ": 0 to " + max.ToString() + now;
+            lbl_Caption.Text = key + ": 0 to " + max.ToString("0.##") + now;
             txt_Entry.Text = "";
             ActiveControl = txt_Entry;
             if (ShowDialog() == DialogResult.OK)
@@ -138,7 +138,7 @@ namespace XRV
         /// holds. The KV_OV entry is a percentage and Input_KVOVPercent holds a fraction (87 →
         /// 0.87). Anything that is not a number, an empty entry included, changes nothing.
         /// </summary>
-        internal void ApplyEntry(string key, int max, string entry)
+        internal void ApplyEntry(string key, double max, string entry)
         {
             double value;
             if (!double.TryParse(entry, out value))

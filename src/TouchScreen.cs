@@ -447,7 +447,7 @@ namespace XRV
 
         private void GuageKVSetandMonitorA_Click(object sender, EventArgs e)
         {
-            EnterKeyPad.CustomizeKeyPad("KV", (int)gUserMaxKV, GuageKVSetandMonitorA.NumericIndicators[1].Value);
+            EnterKeyPad.CustomizeKeyPad("KV", gUserMaxKV, GuageKVSetandMonitorA.NumericIndicators[1].Value);
         }
 
         private void GuagemASetandMonitor_Click(object sender, EventArgs e)
@@ -455,7 +455,7 @@ namespace XRV
             // In max mA mode the mA comes from SetKv, so direct entry is ignored.
             if (!gMaxmA)
             {
-                EnterKeyPad.CustomizeKeyPad("mA", (int)gUserMaxmA, GuagemASetandMonitor.NumericIndicators[1].Value);
+                EnterKeyPad.CustomizeKeyPad("mA", gUserMaxmA, GuagemASetandMonitor.NumericIndicators[1].Value);
             }
         }
 

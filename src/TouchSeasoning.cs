@@ -30,6 +30,7 @@ namespace XRV
 		private int row;
 		private double remaining;
 		private bool xraysSeen;
+		private string period;
 
 		public TouchSeasoning(IXRVForm nParent, SeasoningType nType, int nProfileType, bool nFilamentOn, bool nStandby)
 		{
@@ -189,7 +190,7 @@ namespace XRV
 			// SelectSeasonProfile hands to the form is forwarded here. A window opened with no
 			// period due (the Seasoning button) gets the daily table.
 			parentForm.SetSeasoningWindowOpen(true);
-			string period = (type == SeasoningType.Monthly || type == SeasoningType.Weekly) ? type.ToString() : "Daily";
+			period = (type == SeasoningType.Monthly || type == SeasoningType.Weekly) ? type.ToString() : "Daily";
 			this.Text = period + " Seasoning";
 			season.SelectSeasonProfile(period, profileType != 3, profileType == 2);
 		}
@@ -198,6 +199,9 @@ namespace XRV
 		{
 			if (stepTimer.Enabled || profile == null || profile.steps == 0)
 				return;
+			// The table is built again from the unit's limits as they are now; the window may
+			// have opened before the unit's first replies.
+			season.SelectSeasonProfile(period, profileType != 3, profileType == 2);
 			row = 0;
 			xraysSeen = false;
 			parentForm.SetSeasoningOverride(true);
