@@ -5,8 +5,7 @@ namespace XRV
 {
     /// <summary>
     /// Modal focal spot choice. The touch screen reads FilamentSelected after ShowDialog and
-    /// clears it. There is no Cancel: the touch screen sends command 32 whatever the dialog
-    /// returns, so a choice is always made.
+    /// clears it. There is no Cancel: closed without a choice, the touch screen sends nothing.
     /// </summary>
     public class FilamentSelection : Form
     {

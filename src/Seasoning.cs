@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 using System.Globalization;
+using System.Configuration;
  
 
 namespace XRV
@@ -201,17 +202,19 @@ namespace XRV
       while(Flg) //Enter Bypass Pasword Input Box
       {
         Ans = InputBox(resource.GetString("Please enter the bypass password"), resource.GetString("Bypass Seasoning"),"*******");
-        if(Ans == "primaryuser")
+        // The passwords are settings (XRV.exe.config); the user type returned is the same for
+        // whatever password is set.
+        if(Ans == ConfigurationManager.AppSettings["PrimaryBypassPassword"])
         {
           Flg = false; 
-          UserType = Ans;
+          UserType = "primaryuser";
         }
-        else if(Ans == "superuser")
+        else if(Ans == ConfigurationManager.AppSettings["SuperBypassPassword"])
         {
           
           AllowUser2Bypass(true, Ans);
           Flg = false; 
-          UserType = Ans;
+          UserType = "superuser";
         }
         else //if wrong password, go back to seasoning page
         {
@@ -646,10 +649,10 @@ namespace XRV
         CultureInfo US= new CultureInfo("en-US");
   
 
-        // The form gets the new date with no seasoning due. The stored file gets the values passed
-        // in, in the order WarmUpCheck reads them.
+        // The form gets the new date with no seasoning due and the values passed in. The stored
+        // file gets them in the order WarmUpCheck reads them.
         xrvForm.SetSeasoningData(DateTime.Parse(UpdateDate,US.DateTimeFormat),SeasoningType.None,
-          Profile.filamentOn, Profile.profile_type, Profile.standby);
+          UpdateFilament == "True", profile_type, UpdateStandby == "True");
 
         StreamWriter wr = new StreamWriter("Seasoning.dat",false);
         wr.Write((UpdateDate + ","+ UpdateFilament + "," + profile_type.ToString() + "," +UpdateStandby));
@@ -725,7 +728,7 @@ namespace XRV
         // kV line
         for(int i=0;i<steps;i++)
         {
-          strtransfer[i] = Profile.kVSteps[i].ToString();
+          strtransfer[i] = Profile.kVSteps[i].ToString(CultureInfo.InvariantCulture);
           int len = strtransfer[i].Length;
           char[] ss = new char[len];
           for(int j=0;j<len;j++)
@@ -741,7 +744,7 @@ namespace XRV
         // mA line
         for(int i=0;i<steps;i++)
         {
-          strtransfer[i] = Profile.maSteps[i].ToString();
+          strtransfer[i] = Profile.maSteps[i].ToString(CultureInfo.InvariantCulture);
           int len = strtransfer[i].Length;
           char[] ss = new char[len];
           for(int j=0;j<len;j++)
@@ -757,7 +760,7 @@ namespace XRV
         // secs line
         for(int i=0;i<steps;i++)
         {
-          strtransfer[i] = Profile.seconds[i].ToString();
+          strtransfer[i] = Profile.seconds[i].ToString(CultureInfo.InvariantCulture);
           int len = strtransfer[i].Length;
           char[] ss = new char[len];
           for(int j=0;j<len;j++)
@@ -849,11 +852,12 @@ namespace XRV
       int numSteps;
 	  bool out_of_range = false;
       string [] sLine;
+      StreamReader str = null;
 
       try
       {
 
-        StreamReader str=new StreamReader(filename);
+        str=new StreamReader(filename);
 
         st = str.ReadLine();
         sLine = st.Split(',');
@@ -874,9 +878,9 @@ namespace XRV
         {
           // kV and mA values above the machine maximum are clamped to the maximum and flagged, not
           // rejected.
-          if(double.Parse(sLine[i]) <= xrvForm.GetMaxKv())
+          if(double.Parse(sLine[i], CultureInfo.InvariantCulture) <= xrvForm.GetMaxKv())
           {
-            Profile.kVSteps[i] = double.Parse(sLine[i]);
+            Profile.kVSteps[i] = double.Parse(sLine[i], CultureInfo.InvariantCulture);
           }
           else
           {
@@ -890,9 +894,9 @@ namespace XRV
         sLine = sm.Split(',');
         for(int i=0;i<numSteps;i++)
         {
-          if(double.Parse(sLine[i]) <= xrvForm.GetMaxmA())
+          if(double.Parse(sLine[i], CultureInfo.InvariantCulture) <= xrvForm.GetMaxmA())
           {
-            Profile.maSteps[i] = double.Parse(sLine[i]);
+            Profile.maSteps[i] = double.Parse(sLine[i], CultureInfo.InvariantCulture);
           }
           else
           {
@@ -905,7 +909,7 @@ namespace XRV
         sLine = sv.Split(',');
         for(int i=0;i<numSteps;i++)
         {
-          Profile.seconds[i] = double.Parse(sLine[i]);
+          Profile.seconds[i] = double.Parse(sLine[i], CultureInfo.InvariantCulture);
         }
 
         sf = str.ReadLine();
@@ -927,6 +931,10 @@ namespace XRV
       }
       catch
       {
+        if(str != null)
+        {
+          str.Close();
+        }
         TouchMessageBox.Prompt("XRV File Access Error","Data File Blank or Corrupt!");
         return false;
       }

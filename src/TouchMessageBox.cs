@@ -62,6 +62,7 @@ namespace XRV
         {
             TouchMessageBox messageBox = new TouchMessageBox(caption, message, buttons);
             messageBox.ShowDialog();
+            messageBox.Dispose();
             // Empty unless a button was pressed; otherwise the pressed button's label text.
             return messageBox.response;
         }

@@ -207,6 +207,7 @@ namespace XRV
         private const string PrimaryBypassCode = "<primary-bypass-code>";
         private const string SuperBypassCode = "<super-bypass-code>";
         private const string CloseToWindowsCode = "<close-to-windows-code>";
+        private static readonly System.Globalization.CultureInfo US = new System.Globalization.CultureInfo("en-US");
 
         public delegate void parseCommandDelegate(string data);
 
@@ -483,6 +484,11 @@ namespace XRV
             {
                 CmdArgs = "0,";
             }
+            else
+            {
+                // Closed without a choice: nothing is sent.
+                return;
+            }
             UserCommanded = outputMessage.BuildCommand(UserInteruptCmd, CmdArgs);
             MessageQue.Enqueue(UserCommanded);
             // The selection is cleared so the next popup starts with nothing chosen.
@@ -583,7 +589,7 @@ namespace XRV
         {
             if (!File.Exists(".\\Classic.dat"))
             {
-                File.Create(".\\Classic.dat");
+                File.Create(".\\Classic.dat").Close();
             }
             // The classic marker file is created before the restart so the next start picks the
             // classic GUI. The link is closed first, as on Close Application, so that its receive
@@ -1841,17 +1847,18 @@ namespace XRV
                         if (code == PrimaryBypassCode)
                         {
                             // The primary code pushes the seasoning record one day ahead of now.
-                            season.UpdateSeasoningFile(DateTime.Now.AddDays(1d).ToString(), filament_on.ToString(), profile_type, standby.ToString());
+                            // Dates are written with en-US rules, as UpdateSeasoningFile reads them.
+                            season.UpdateSeasoningFile(DateTime.Now.AddDays(1d).ToString(US), filament_on.ToString(), profile_type, standby.ToString());
                             messageboxresult = "";
                         }
                         else if (code == SuperBypassCode)
                         {
-                            string bypassUntil = TouchAdvBypass.Prompt().ToString();
+                            string bypassUntil = TouchAdvBypass.Prompt().ToString(US);
                             // If the chosen bypass date is today at midnight, the current time is
                             // used instead.
-                            if (bypassUntil == DateTime.Now.Date.ToString())
+                            if (bypassUntil == DateTime.Now.Date.ToString(US))
                             {
-                                bypassUntil = DateTime.Now.ToString();
+                                bypassUntil = DateTime.Now.ToString(US);
                             }
                             season.UpdateSeasoningFile(bypassUntil, filament_on.ToString(), profile_type, standby.ToString());
                             messageboxresult = "";

@@ -124,9 +124,12 @@ namespace XRV
             }
             catch
             {
-                // Any failure stops reading this file, but tubes already added are kept. The
-                // reader is not closed on this path or the normal one.
+                // Any failure stops reading this file, but tubes already added are kept.
                 TouchMessageBox.Prompt("Error reading tube data!", "There was a problem reading tube data file " + filename);
+            }
+            finally
+            {
+                sr.Close();
             }
 
         }

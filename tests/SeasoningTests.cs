@@ -160,10 +160,17 @@ public class SeasoningTests
         form.Profile.kVSteps = new double[] { 50.5, 120 };
         form.Profile.maSteps = new double[] { 1.25, 2 };
         form.Profile.seconds = new double[] { 30, 45 };
+        // Written and read back on a machine whose decimal separator is the comma (wide limits, so
+        // that a misread value shows in the profile and not as a clamp notice).
+        System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        form.MaxKv = form.MaxmA = 1000;
         season.StoreSeasoningProfile("profile.txt");
         form.Profile = null;
 
         Assert.True(season.OpenSeasoningProfile("profile.txt"));
+        System.Threading.Thread.CurrentThread.CurrentCulture = US;
+        form.MaxKv = 160;
+        form.MaxmA = 3;
         Assert.Equal(2, form.Profile.steps);
         Assert.Equal(new double[] { 1, 2 }, form.Profile.stepNum);
         Assert.Equal(new double[] { 50.5, 120 }, form.Profile.kVSteps);
