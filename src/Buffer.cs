@@ -80,10 +80,10 @@ namespace XRV
                     if (buffer[x] == PowerSupply.ProtocolType.EndChar)
                     {
                         // The result is always InBufferSize long, and any bytes after the packet
-                        // stay zero.
+                        // stay zero; a longer packet is cut to that length and passed over.
                         returnData = new byte[PowerSupply.ProtocolType.InBufferSize];
 
-                        Array.Copy(buffer, start, returnData, 0, x + 1 - start);
+                        Array.Copy(buffer, start, returnData, 0, Math.Min(x + 1 - start, returnData.Length));
                         start = x + 1;
 
                         // Once every stored byte has been consumed, both indices go back to zero

@@ -57,7 +57,7 @@ namespace XRV
                     m_socClient.Close();
                 }
             }
-            else if (serialPort1 != null)
+            if (serialPort1 != null)
             {
                 serialPort1.Close();
             }
@@ -150,12 +150,12 @@ namespace XRV
                 // A link still open is closed first, so that its receive thread does not outlive it.
                 closeConnection();
                 m_socClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                IPAddress ipAdd = System.Net.IPAddress.Parse(IPAddress);
-                IPEndPoint remoteEP = new IPEndPoint(ipAdd, int.Parse(portname));
                 
 
                 try
                 {
+                    IPAddress ipAdd = System.Net.IPAddress.Parse(IPAddress);
+                    IPEndPoint remoteEP = new IPEndPoint(ipAdd, int.Parse(portname));
                     m_socClient.Connect(remoteEP);
                     if (m_socClient.Connected == true)
                     {
@@ -178,6 +178,7 @@ namespace XRV
                             IPAddress + " at port " + portname + ". Please verify settings and connections!",
                             "Network error");
                     }
+                    m_socClient.Close();
                     gComsFailure = true;
                 }
             }
@@ -214,7 +215,7 @@ namespace XRV
                         end_of_data = LocateEndOfCommand(command);
                         int SendBytesSent;
                         // Sends only the bytes up to and including the last end character.
-                        SendBytesSent =  m_socClient.Send(command, (int)end_of_data, SocketFlags.Partial);
+                        SendBytesSent =  m_socClient.Send(command, (int)end_of_data, SocketFlags.None);
                     }
                 }
                 catch (SocketException soex)

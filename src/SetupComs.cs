@@ -103,11 +103,12 @@ namespace XRV
 
         /// <summary>
         /// This is a two-stage picker keyed on the list Tag. "ComPortNumber" reads the selection as
-        /// a port name, and "Baud" reads it as a baud rate. The prompt rows are skipped.
+        /// a port name, and "Baud" reads it as a baud rate. The prompt rows are skipped, and so is
+        /// the empty selection left while the list is refilled.
         /// </summary>
         private void list_Rs232_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (list_Rs232.Text.ToString() != "Select a Com port" && list_Rs232.Tag.ToString() == "ComPortNumber" && list_Rs232.Tag.ToString() != null)
+            if (list_Rs232.Text != "" && list_Rs232.Text.ToString() != "Select a Com port" && list_Rs232.Tag.ToString() == "ComPortNumber" && list_Rs232.Tag.ToString() != null)
             {
                 ComPortSetting = list_Rs232.Text.ToString();
                 SerialPortName = ComPortSetting;
@@ -123,7 +124,7 @@ namespace XRV
                 list_Rs232.Items.Add("19200");
                 list_Rs232.Items.Add("115200");
             }
-            else if (list_Rs232.Text.ToString() != "Select a BaudRate" && list_Rs232.Tag.ToString() == "Baud")
+            else if (list_Rs232.Text != "" && list_Rs232.Text.ToString() != "Select a BaudRate" && list_Rs232.Tag.ToString() == "Baud")
             {
                 BAUD = int.Parse(list_Rs232.Text);
                 MainTouchForm.serialPort1.BaudRate = BAUD;   //Seleting a baud selection will trigger this event

@@ -26,7 +26,7 @@ public class UsbPort
     public void Write(Byte[] buffer, int offset, int count)
     {
         string theData=null;
-        for (int x=offset;x<count;x++)
+        for (int x=offset;x<offset+count;x++)
         theData+=Convert.ToChar(buffer[x]);
         try
         {
@@ -61,8 +61,9 @@ public class UsbPort
 		catch
 		{
               // Any failure here, including a caller buffer that is too short, triggers a fresh
-              // device search.
+              // device search, and no bytes are counted as read.
               usbConnect();
+              counter = 0;
 		}
         return counter;
     }

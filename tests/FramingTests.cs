@@ -131,6 +131,9 @@ public class FramingTests
         var supply = Harness.Supply();
         FakeForm form = new FakeForm();
         Communications coms = new Communications(null, null, null, form);
+        // An address left empty is reported as a failed connection, and a good one then opens.
+        Harness.Click<System.Windows.Forms.Form>("OK");
+        coms.OpenComLink("ETHERNET", "", supply.EthernetPort.ToString(), "", "", "", "");
         coms.OpenComLink("ETHERNET", "", supply.EthernetPort.ToString(), "", "", "", "127.0.0.1");
         try
         {
@@ -157,7 +160,8 @@ public class FramingTests
         Socket peer = unit.AcceptSocket();
         try
         {
-            peer.Send(Encoding.ASCII.GetBytes("\u000222,1\u000219,5\u0003\u000214,2048\u0003"));
+            // The second frame is longer than the input buffer.
+            peer.Send(Encoding.ASCII.GetBytes("\u000222,1\u000219,5\u0003\u0002" + new string('1', 130) + "\u0003\u000214,2048\u0003"));
             Assert.True(Harness.Pump(() => form.Parsed.Count > 0));
             Assert.Equal(new[] { "14,2048" }, form.Parsed);
         }
