@@ -105,10 +105,10 @@ namespace XRV
             UserInteruptCmd = "10,";
             double KVValue = 0.0;
 
-            // The "####" format rounds to a whole number with no decimals, for example 1234.6
-            // becomes "1235".
+            // The "0" format rounds to a whole number with no decimals, for example 1234.6
+            // becomes "1235", and 0 kV is sent as "0".
             KVValue = Dial_SetKV.Value / gDAC_KVScaleFactor;
-            CmdArgs = KVValue.ToString("####") + ",";
+            CmdArgs = KVValue.ToString("0") + ",";
         }
 
         private bool fnMaxmA()
@@ -684,6 +684,10 @@ namespace XRV
                         SMAXKV = "," + MaxKV.ToString() + "," + Max_mA.ToString() + "," + E_Input + ",";
 
                         MeasW = InputBox(resource.GetString("Enter the Units Wattage required.For example enter 4500 for 4500 Watts."), resource.GetString("Wattage Requested"), "");
+                        // An empty or non-numeric wattage takes the power field, max kV times max
+                        // mA, as the listed models do.
+                        double Watts;
+                        if (!double.TryParse(MeasW, out Watts)) MeasW = PowerValue.ToString();
                         // The wattage is left-padded to four digits, so "450" becomes "0450" and
                         // "45" becomes "0045". Entries of four or more digits are kept as typed.
                         if (MeasW.Length == 3) MeasW = "0" + MeasW;
@@ -787,6 +791,8 @@ namespace XRV
 
         private void radiobtn_Rs232_CheckedChanged(object sender, EventArgs e)
         {
+            // Unchecking RS-232 for another link leaves that link's button and the lists alone.
+            if (!radiobtn_Rs232.Checked) return;
             radiobtn_Ethernet.Checked = false;
             radiobtn_USB.Checked = false;
 
@@ -927,6 +933,8 @@ namespace XRV
 
         private void radiobtn_USB_CheckedChanged(object sender, EventArgs e)
         {
+            // Only checking USB saves and opens it; this also runs when another link unchecks it.
+            if (!radiobtn_USB.Checked) return;
             radiobtn_Ethernet.Checked = false;
             radiobtn_Rs232.Checked = false;
 

@@ -28,7 +28,9 @@ namespace XRV
             if (btn_DisableFaults.Value)
             {
                 messageboxresult = MessageBox.Show(resource.GetString("You have chosen to disable Fault checking which may result in damaging surrounding equipment and/or bodily harm. Please exercise extreme caution when using the Power supply in this mode."), resource.GetString("Global Faults"), System.Windows.Forms.MessageBoxButtons.YesNo);
-                CmdArgs = "1";
+                // No puts the switch back, so fault checking stays enabled.
+                btn_DisableFaults.Value = messageboxresult == DialogResult.Yes;
+                CmdArgs = btn_DisableFaults.Value ? "1" : "0";
             }
             else
             {
@@ -36,7 +38,7 @@ namespace XRV
                 CmdArgs = "0";
             }
             // This only stages command 29 and its argument. Nothing is enqueued here. The argument
-            // follows the button state whatever answer is given in the dialog.
+            // follows the button state as the dialog leaves it.
             UserInteruptCmd = "29,";
         }
 
@@ -395,11 +397,12 @@ namespace XRV
             radio_WeeklySeasoning.Checked = false;
             radio_MonthlySeasoning.Checked = false;
             string MyCaption = "Custom Seasoning Profile";
-            // InputBox gives an empty string when cancelled, and then the grid is left untouched.
+            // InputBox gives an empty string when cancelled. That, or an answer that is not a whole
+            // number above zero, leaves the grid untouched.
             string strSteps = InputBox(resource.GetString("How many Steps would you like to perform?"), MyCaption, "10");
-            if (strSteps != "")
+            int Steps;
+            if (int.TryParse(strSteps, out Steps) && Steps > 0)
             {
-                int Steps = int.Parse(strSteps);
                 // The grid is capped at 100 steps.
                 if (Steps > 100)
                 {
@@ -529,6 +532,10 @@ namespace XRV
             catch(Exception ex)
             {
                 MessageBox.Show("Seasoning start encountered an exception: "+ex.ToString());
+                // Nothing is sent and high voltage stays off when the first row cannot be set.
+                btn_StartSeasoning.Enabled = true;
+                seasoning_inprogress_tb.Visible = false;
+                return;
             }
 
             // Each fn*Set call only stages UserInteruptCmd and CmdArgs, and the next call
@@ -606,6 +613,8 @@ namespace XRV
                 gCurrentRowError = gCurrentRow;
 
                 gExpoTimeInterupted = false;
+                // A due warm-up stays due, and high voltage stays locked until it is run or bypassed.
+                fn_GiveUserControl(gWarmUpRequired == "None");
             }
             else
             {
@@ -671,9 +680,9 @@ namespace XRV
             gExpoTimerUsed = false;
             tmr_ExposureTime.Enabled = false;
             seasoning_inprogress_tb.Visible = false;
-            // The warm-up requirement is cleared after a failed run as well as a completed one, so
-            // every seasoning radio button can be picked again.
-            gWarmUpRequired = "None";
+            // Only a completed run clears the warm-up requirement, so every seasoning radio button
+            // can be picked again. A failed run has left its row in gCurrentRowError.
+            if (gCurrentRowError == 0) gWarmUpRequired = "None";
 
         }
 

@@ -299,12 +299,11 @@ namespace XRV
             radio_MonthlySeasoning.Checked = false;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            // An empty reply skips the rebuild and leaves the grid as it was. A reply that is not
-            // a number, or that falls outside the int range, makes Int32.Parse throw.
-            if (steps != "")
+            // An empty reply, or one that is not a whole number above zero, skips the rebuild and
+            // leaves the grid as it was.
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
-
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -338,9 +337,9 @@ namespace XRV
             radio_MonthlySeasoning.Checked = false;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            if (steps != "")
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -371,9 +370,9 @@ namespace XRV
             radio_MonthlySeasoning.Checked = true;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            if (steps != "")
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -642,7 +641,7 @@ namespace XRV
             string userInput = "";
             userInput = InputBox("Enter passsword", "", "");
 
-            if (userInput == "useraccess")
+            if (userInput == UserAccessPassword())
             {
                 MessageQue.Enqueue(outputMessage.BuildCommand("30"));
             }

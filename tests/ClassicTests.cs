@@ -192,6 +192,17 @@ public class ClassicTests : IDisposable
         return F<MultiSegmentDisplay>(display).DisplayText;
     }
 
+    /// <summary>
+    /// What the window shows as sent (its TX status text) from now on.
+    /// </summary>
+    List<string> Sent()
+    {
+        List<string> sent = new List<string>();
+        ToolStripStatusLabel tx = F<ToolStripStatusLabel>("toolStripStatusLabel2");
+        tx.TextChanged += delegate { sent.Add(tx.Text); };
+        return sent;
+    }
+
     bool Logged(string text)
     {
         return F<ListBox>("ErrorList").Items.Cast<object>().Any(item => item.ToString().StartsWith(text));
@@ -252,6 +263,8 @@ public class ClassicTests : IDisposable
         F<TextBox>("txt_PortNumber").Text = supply.EthernetPort.ToString();
         Press("btn_saveEthernet");
         Assert.Equal(new[] { "ETHERNET", supply.EthernetPort.ToString(), "127.0.0.1" }, File.ReadAllLines("ComType.dat"));
+        // Unchecking USB on the way neither saves nor opens it again.
+        Assert.True(F<RadioButton>("radiobtn_Ethernet").Checked && F<TextBox>("txt_IPaddress").Enabled);
         rx.Text = "";
         Assert.True(Harness.Pump(() => rx.Text.StartsWith("RX22,")));
 
@@ -270,14 +283,18 @@ public class ClassicTests : IDisposable
     }
 
     // C3 Main control: values typed into the numeric edits and turned on the knobs are sent with
-    // Set, max mA fills in the mA for the power limit, the HV switch sends 98, a timed exposure
-    // counts down and switches HV off, Simulate Arc (34) and Reset Faults (31) reach the unit,
-    // Request reads the kV program back, and a silent unit raises the lost-comms prompt (USB link).
+    // Set (0 kV as 0), max mA fills in the mA for the power limit, the HV switch sends 98, a timed
+    // exposure counts down and switches HV off, Simulate Arc (34) and Reset Faults (31) reach the
+    // unit, Request reads the kV program back, and a silent unit raises the lost-comms prompt (USB
+    // link).
     [Fact]
     public void MainControlDrivesTheUnit()
     {
         Unit supply = Supply();
         Start(supply, "ComType.dat=USB");
+        List<string> sent = Sent();
+        Press("btn_KVSet");
+        Assert.True(Harness.Pump(() => sent.Any(t => t.Contains("10,0,"))));
         F<NumericEdit>("Input_KVSet").Value = 120;
         Press("btn_KVSet");
         F<NumericEdit>("Input_mASet").Value = 2;
@@ -361,9 +378,10 @@ public class ClassicTests : IDisposable
         Assert.True(Harness.Pump(() => supply.ECRMode && Lit("led_ECRModeStat")));
     }
 
-    // C6 User configs: the password from the classic code opens the tab; user parameters and the
-    // power, filament and preheat limits are sent, Refresh reads them back, a tube profile from
-    // the Tube Data folder loads and sends its limits, and Reset Hours sends 30.
+    // C6 User configs: the built-in password opens the tab; user parameters and the power,
+    // filament and preheat limits are sent, Refresh reads them back, a tube profile from the Tube
+    // Data folder loads and sends its limits, and Reset Hours, asking for the site's own password
+    // from UserAccess.dat, sends 30.
     [Fact]
     public void UserConfigsSendLimitsAndLoadTubes()
     {
@@ -401,14 +419,16 @@ public class ClassicTests : IDisposable
         Thread.Sleep(20);
         supply.Execute("off");
         Assert.True(supply.Hours > 0);
-        Input("useraccess");
+        File.WriteAllText("UserAccess.dat", "site-code\n");
+        Input("site-code");
         Press("reset_hours_btn");
         Assert.True(Harness.Pump(() => supply.Hours == 0));
     }
 
     // C7 Factory configs: the password goes to the unit (36) and its acceptance opens the panel;
     // a model and polarity program the board (37, 93, 08, 39), individual fault checks go out as
-    // 35 and global fault checking is disabled with 29.
+    // 35, global fault checking is disabled with 29 only when the warning is answered Yes, and a
+    // custom board is programmed from the prompts' defaults.
     [Fact]
     public void FactoryConfigsProgramTheBoard()
     {
@@ -432,6 +452,33 @@ public class ClassicTests : IDisposable
         Message("You have chosen to disable Fault checking", "Yes");
         Press("btn_DisableFaults");
         Assert.True(Harness.Pump(() => Logged("Global Faults Enabled/disabled")));
+
+        // Reinstated, then No at the next warning keeps fault checking on. Each reply is logged,
+        // which shows the Status tab, so the password is asked again on the way back.
+        TabControl tabs = F<TabControl>("tabcontrol1");
+        List<string> sent = Sent();
+        Input("factory");
+        Message("Fault checking will be reinstated", "OK");
+        Press("btn_DisableFaults");
+        Assert.True(Harness.Pump(() => tabs.SelectedTab.Name == "Status"));
+        Input("factory");
+        Message("You have chosen to disable Fault checking", "No");
+        Press("btn_DisableFaults");
+        Assert.True(Harness.Pump(() => tabs.SelectedTab.Name == "Status"));
+        Assert.True(sent.Last(t => t.Contains("29,")).Contains("29,0") && !F<Switch>("btn_DisableFaults").Value);
+
+        // A custom board with every prompt at its default: the empty wattage takes max kV times max mA.
+        Input("factory");
+        tabs.SelectedTab = F<TabPage>("FactoryConfigs");
+        supply.Model = "";
+        F<ListBox>("list_UnitModels").SelectedIndex = 5;
+        Message("You are about to program the control board", "Yes");
+        Message("Entering Custom Configuration Mode", "OK");
+        for (int prompt = 0; prompt < 6; prompt++)
+            Harness.Click<InputBoxDialog>("OK");
+        Message("You have successfully programmed the XRV", "OK");
+        Press("btn_ProgramBoard");
+        Assert.True(Harness.Pump(() => supply.Model == "XRV225N6750"));
     }
 
     // C8 Seasoning: a due daily seasoning locks the HV controls and the other periods and shows
@@ -456,6 +503,9 @@ public class ClassicTests : IDisposable
         F<CheckBox>("cb_daily_exp").Checked = true;
         Assert.True(grid.Rows.Count == 41 && (string)grid[1, 1].Value == "94.50" && !F<CheckBox>("cb_daily_lin").Checked);
 
+        Input("two");
+        Press("btn_createDailyProf");
+        Assert.Equal(41, grid.Rows.Count);
         Input("2");
         Message("The seasoning grid has been populated", "OK");
         Press("btn_createDailyProf");
@@ -577,14 +627,16 @@ public class ClassicTests : IDisposable
         Assert.Equal("Local Mode Enabled", F<ToolStripStatusLabel>("toolStripStatusLabel5").Text);
     }
 
-    // A fault in mid-run stops the seasoning as failed at its row; the next start offers to resume
-    // and, on Yes, runs again from that row to the end, where standby keeps HV on.
+    // A fault in mid-run stops the due seasoning as failed at its row, still due with HV locked;
+    // the next start offers to resume and, on Yes, runs again from that row to the end, where
+    // standby keeps HV on.
     [Fact]
     public void SeasoningResumesFromTheFailedRow()
     {
         Unit supply = Supply();
         supply.Limits[1] = 600;
-        Start(supply, "ComType.dat=USB");
+        Message("Daily seasoning required", "OK");
+        Start(supply, "ComType.dat=USB", SeasonedAgo(9));
         F<TabControl>("tabcontrol1").SelectedTab = F<TabPage>("Seasoning");
         F<RadioButton>("radio_DailySeasoning").PerformClick();
         Input("3");
@@ -599,6 +651,8 @@ public class ClassicTests : IDisposable
         Assert.True(Harness.Pump(() => supply.KVSet == 512 && supply.HVOn));
         supply.Execute("fault 3");
         Assert.True(Harness.Pump(() => Logged("Seasoning stopped at Row 2 ")));
+        F<RadioButton>("radio_WeeklySeasoning").PerformClick();
+        Assert.False(F<RadioButton>("radio_WeeklySeasoning").Checked || F<GroupBox>("box_HVControl").Enabled);
 
         supply.Execute("clear");
         supply.KVSet = 0;
