@@ -56,7 +56,7 @@ namespace XRV
             }
             else if (RecieveOrTransmit == "RX")
             {
-                this.toolStripStatusLabel3.Text = "TX " + hexvalue;
+                this.toolStripStatusLabel3.Text = resource.GetString("RX") + hexvalue;
             }
         }
 
@@ -666,12 +666,12 @@ namespace XRV
                         MessageBox.Show(resource.GetString("Entering Custom Configuration Mode"), resource.GetString("XRV Programming"));
                         SerialNumber = InputBox(resource.GetString("Enter the Units max KV value. For example, for a 225 KV unit simply enter 225."), resource.GetString("Max KV Requested"), "225");
 
-                        // An empty entry becomes 0. A non-numeric entry makes int.Parse throw.
-                        if (SerialNumber != "") MaxKV = int.Parse(SerialNumber); else MaxKV = 0;
+                        // An empty or non-numeric entry becomes 0.
+                        int.TryParse(SerialNumber, out MaxKV);
 
                         SerialNumber = InputBox(resource.GetString("Enter the Units max ma value. For example, for a 50 mA unit simply enter 50."), resource.GetString("Max mA Requested"), "30");
 
-                        if (SerialNumber != "") Max_mA = int.Parse(SerialNumber); else Max_mA = 0;
+                        int.TryParse(SerialNumber, out Max_mA);
 
                         // The power field is derived the same way as the presets. For example, 225
                         // kV and 30 mA give 6750.
@@ -825,6 +825,10 @@ namespace XRV
         }
         private void btn_SaveCom_Click(object sender, EventArgs e)
         {
+            // The port list is refilled with nothing chosen each time RS-232 is picked, so nothing
+            // is saved until every list has a real entry.
+            if (list_Rs232.SelectedIndex < 1 || list_Baudrate.SelectedIndex < 1 || list_DataBits.SelectedIndex < 1 ||
+                list_Parity.SelectedIndex < 1 || list_StopBits.SelectedIndex < 1) return;
             StreamWriter UserDefaultPortInfo = new
             StreamWriter("ComType.dat", false);
 
@@ -843,6 +847,7 @@ namespace XRV
             UserDefaultPortInfo.WriteLine(UserSettings.dataBits);
             UserDefaultPortInfo.WriteLine(UserSettings.parity);
             UserDefaultPortInfo.WriteLine(UserSettings.stopBits);
+            UserDefaultPortInfo.Close();
             Coms.OpenComLink(UserSettings.ComType,
                 UserSettings.baud, UserSettings.Portname,
                 UserSettings.parity, UserSettings.stopBits,
@@ -850,7 +855,6 @@ namespace XRV
             this.toolStripStatusLabel1.Text = (UserSettings.Portname) + ',' + (UserSettings.baud) + ',' +
                                         (UserSettings.parity) + ',' + (UserSettings.dataBits) + ',' +
                                         (UserSettings.stopBits);
-            UserDefaultPortInfo.Close();
 
             ComPortSelected = true;
             // The poll interval is 125 ms for serial and USB and 250 ms for Ethernet. Polling is
@@ -943,12 +947,12 @@ namespace XRV
             UserSettings.ComType = "USB";
 
             UserDefaultPortInfo.WriteLine(UserSettings.ComType);
+            UserDefaultPortInfo.Close();
             Coms.OpenComLink(UserSettings.ComType,
                 UserSettings.baud, UserSettings.Portname,
                 UserSettings.parity, UserSettings.stopBits,
                 UserSettings.dataBits, UserSettings.IPAddress);
             toolStripStatusLabel1.Text = UserSettings.ComType;
-            UserDefaultPortInfo.Close();
 
             ComPortSelected = true;
             CommandPoller.Interval = 125;

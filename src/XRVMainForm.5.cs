@@ -964,6 +964,8 @@ namespace XRV
         {
             string str = "Not Set";
 
+            list_Baudrate.Items.Clear();
+            list_Baudrate.Items.Add(resource.GetString("Select a Baud Rate"));
             list_Baudrate.Items.Add ("9600");
             list_Baudrate.Items.Add("19200");
             list_Baudrate.Items.Add("38400");

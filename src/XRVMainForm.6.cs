@@ -124,6 +124,7 @@ namespace XRV
                     // This status text is fixed and is not looked up in resource, unlike the other
                     // three.
                     txt_SeasoningStatus.Text = "PASSED";
+                    radio_DailySeasoning.Checked = false;
                     radio_WeeklySeasoning.Checked = false;
                     radio_MonthlySeasoning.Checked = false;
                     led_Seasoning.Value = false;
@@ -416,9 +417,9 @@ namespace XRV
         //A simple test to only allow positive integers
         private void CheckKey(object sender, KeyPressEventArgs e)
         {
-            //only want numbers 0->9
+            //only want numbers 0->9, and backspace to correct them
             bool disallowedchar = true;
-            if ((e.KeyChar >= 48) && (e.KeyChar <= 57))
+            if (((e.KeyChar >= 48) && (e.KeyChar <= 57)) || (e.KeyChar == '\b'))
             {
                 disallowedchar = false;
             }
@@ -558,20 +559,20 @@ namespace XRV
 
         #region Touch Screen Events
         /// <summary>
-        /// Command "96," is queued with the chosen name before any check runs. It is queued even
-        /// when the reply is empty, starts with "=", or the polarity does not match.
+        /// Command "96," is queued with the chosen name ahead of the limits, and only when a
+        /// profile of the unit's polarity was chosen.
         /// </summary>
         private void btn_tube_load(object sender, EventArgs e)
         {
             byte[] cmd = new byte[1];
             string prompt = TouchLoad.Prompt(tubeData.GetTubes());
-            MessageQue.Enqueue(outputMessage.BuildCommand("96,", prompt + ","));
 
             if (prompt != "" && !prompt.StartsWith("="))
             {
                 Tube tube_choosen = tubeData.GetTube(prompt);
                 if (tube_choosen.bipolar==gUnitBipolar)
                 {
+                    MessageQue.Enqueue(outputMessage.BuildCommand("96,", prompt + ","));
                     if (tube_choosen.maxKV > gUnitMaxKV)
                     {
                         TouchMessageBox.Prompt("Tube profile Max KV: " + tube_choosen.maxKV + " KV exceeds units max KV, value capped at: " + gUnitMaxKV);
