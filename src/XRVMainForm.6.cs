@@ -124,6 +124,7 @@ namespace XRV
                     // This status text is fixed and is not looked up in resource, unlike the other
                     // three.
                     txt_SeasoningStatus.Text = "PASSED";
+                    radio_DailySeasoning.Checked = false;
                     radio_WeeklySeasoning.Checked = false;
                     radio_MonthlySeasoning.Checked = false;
                     led_Seasoning.Value = false;
@@ -299,12 +300,11 @@ namespace XRV
             radio_MonthlySeasoning.Checked = false;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            // An empty reply skips the rebuild and leaves the grid as it was. A reply that is not
-            // a number, or that falls outside the int range, makes Int32.Parse throw.
-            if (steps != "")
+            // An empty reply, or one that is not a whole number above zero, skips the rebuild and
+            // leaves the grid as it was.
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
-
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -338,9 +338,9 @@ namespace XRV
             radio_MonthlySeasoning.Checked = false;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            if (steps != "")
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -371,9 +371,9 @@ namespace XRV
             radio_MonthlySeasoning.Checked = true;
             string steps = InputBox(resource.GetString("How many Steps would you like to perform?"), header, "10");
 
-            if (steps != "")
+            int numsteps;
+            if (Int32.TryParse(steps, out numsteps) && numsteps > 0)
             {
-                int numsteps = Int32.Parse(steps);
                 //Max rows is 100
                 if (numsteps > 100)
                     numsteps = 100;
@@ -417,9 +417,9 @@ namespace XRV
         //A simple test to only allow positive integers
         private void CheckKey(object sender, KeyPressEventArgs e)
         {
-            //only want numbers 0->9
+            //only want numbers 0->9, and backspace to correct them
             bool disallowedchar = true;
-            if ((e.KeyChar >= 48) && (e.KeyChar <= 57))
+            if (((e.KeyChar >= 48) && (e.KeyChar <= 57)) || (e.KeyChar == '\b'))
             {
                 disallowedchar = false;
             }
@@ -559,20 +559,20 @@ namespace XRV
 
         #region Touch Screen Events
         /// <summary>
-        /// Command "96," is queued with the chosen name before any check runs. It is queued even
-        /// when the reply is empty, starts with "=", or the polarity does not match.
+        /// Command "96," is queued with the chosen name ahead of the limits, and only when a
+        /// profile of the unit's polarity was chosen.
         /// </summary>
         private void btn_tube_load(object sender, EventArgs e)
         {
             byte[] cmd = new byte[1];
             string prompt = TouchLoad.Prompt(tubeData.GetTubes());
-            MessageQue.Enqueue(outputMessage.BuildCommand("96,", prompt + ","));
 
             if (prompt != "" && !prompt.StartsWith("="))
             {
                 Tube tube_choosen = tubeData.GetTube(prompt);
                 if (tube_choosen.bipolar==gUnitBipolar)
                 {
+                    MessageQue.Enqueue(outputMessage.BuildCommand("96,", prompt + ","));
                     if (tube_choosen.maxKV > gUnitMaxKV)
                     {
                         TouchMessageBox.Prompt("Tube profile Max KV: " + tube_choosen.maxKV + " KV exceeds units max KV, value capped at: " + gUnitMaxKV);
@@ -642,7 +642,7 @@ namespace XRV
             string userInput = "";
             userInput = InputBox("Enter passsword", "", "");
 
-            if (userInput == "useraccess")
+            if (userInput == UserAccessPassword())
             {
                 MessageQue.Enqueue(outputMessage.BuildCommand("30"));
             }
