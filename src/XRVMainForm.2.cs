@@ -678,7 +678,8 @@ namespace XRV
             groupBox43.Visible = false;
 
             tempString = InputBox(resource.GetString("This is a password restricted area! Enter a Password to gain access:"), resource.GetString("User Configuration Password Requested"), "*******");
-            if (tempString == UserAccessPassword())
+            // The password is a setting (XRV.exe.config).
+            if (tempString == System.Configuration.ConfigurationManager.AppSettings["UserConfigPassword"])
             {
                 groupBox42.Visible = true;
                 groupBox43.Visible = true;
@@ -694,16 +695,6 @@ namespace XRV
 
             }
 
-        }
-        /// <summary>
-        /// The user configuration password is a setting: the text of UserAccess.dat in the working
-        /// folder, beside ComType.dat, less surrounding blanks. Without that file, or with an empty
-        /// one, it is "useraccess".
-        /// </summary>
-        private string UserAccessPassword()
-        {
-            string password = File.Exists("UserAccess.dat") ? File.ReadAllText("UserAccess.dat").Trim() : "";
-            return password != "" ? password : "useraccess";
         }
         public void UserClicks(string CommandClicked)
         {

@@ -259,8 +259,8 @@ namespace XRV
                 EncryptCardSend + "," +
                 QuenchTimearc.ToString() + "," +
                 EncryptCardSend + "," +
-                MaxKVSend.ToString("####") + "," +
-                MaxmASend.ToString("####") + "," +
+                MaxKVSend.ToString("0") + "," +
+                MaxmASend.ToString("0") + "," +
                 WDTvalSend.ToString() + "," +
                 fileenable.ToString() + ",";
 

@@ -642,7 +642,7 @@ namespace XRV
             string userInput = "";
             userInput = InputBox("Enter passsword", "", "");
 
-            if (userInput == UserAccessPassword())
+            if (userInput == System.Configuration.ConfigurationManager.AppSettings["UserConfigPassword"])
             {
                 MessageQue.Enqueue(outputMessage.BuildCommand("30"));
             }

@@ -378,10 +378,9 @@ public class ClassicTests : IDisposable
         Assert.True(Harness.Pump(() => supply.ECRMode && Lit("led_ECRModeStat")));
     }
 
-    // C6 User configs: the built-in password opens the tab; user parameters and the power,
-    // filament and preheat limits are sent, Refresh reads them back, a tube profile from the Tube
-    // Data folder loads and sends its limits, and Reset Hours, asking for the site's own password
-    // from UserAccess.dat, sends 30.
+    // C6 User configs: the password from the settings opens the tab; user parameters and the
+    // power, filament and preheat limits are sent, Refresh reads them back, a tube profile from
+    // the Tube Data folder loads and sends its limits, and Reset Hours sends 30.
     [Fact]
     public void UserConfigsSendLimitsAndLoadTubes()
     {
@@ -419,8 +418,7 @@ public class ClassicTests : IDisposable
         Thread.Sleep(20);
         supply.Execute("off");
         Assert.True(supply.Hours > 0);
-        File.WriteAllText("UserAccess.dat", "site-code\n");
-        Input("site-code");
+        Input("useraccess");
         Press("reset_hours_btn");
         Assert.True(Harness.Pump(() => supply.Hours == 0));
     }
@@ -667,7 +665,7 @@ public class ClassicTests : IDisposable
         Assert.True(Harness.Pump(() => Logged("Seasoning was successfully completed.") && supply.KVSet == 256 && supply.HVOn));
     }
 
-    // Bypass passwords from the classic code: a wrong one keeps the lock, primaryuser lifts it,
+    // Bypass passwords from the settings: a wrong one keeps the lock, primaryuser lifts it,
     // superuser opens the last-seasoning calendar, where a future date is refused and today's
     // date is recorded in Seasoning.dat.
     [Fact]
