@@ -192,7 +192,7 @@ namespace XRV
                 end_of_data = LocateEndOfCommand(command);
                 try
                 {
-                    serialPort1.Write(command, 0, (int)end_of_data);
+                    serialPort1.Write(command, 0, end_of_data);
                 }
                 catch(Exception x)
                 {
@@ -215,7 +215,7 @@ namespace XRV
                         end_of_data = LocateEndOfCommand(command);
                         int SendBytesSent;
                         // Sends only the bytes up to and including the last end character.
-                        SendBytesSent =  m_socClient.Send(command, (int)end_of_data, SocketFlags.None);
+                        SendBytesSent =  m_socClient.Send(command, end_of_data, SocketFlags.None);
                     }
                 }
                 catch (SocketException soex)
@@ -380,7 +380,7 @@ namespace XRV
                     return false;
                 }
             }
-            int right_check = (int)Data[checksumlocation];
+            int right_check = Data[checksumlocation];
             checksum = 0x100 - checksum;
             checksum = (checksum & 0x3F) | 0x40;
 
