@@ -213,9 +213,8 @@ namespace XRV
                     if (m_socClient.Connected == true)
                     {
                         end_of_data = LocateEndOfCommand(command);
-                        int SendBytesSent;
                         // Sends only the bytes up to and including the last end character.
-                        SendBytesSent =  m_socClient.Send(command, end_of_data, SocketFlags.None);
+                        m_socClient.Send(command, end_of_data, SocketFlags.None);
                     }
                 }
                 catch (SocketException soex)
@@ -255,13 +254,9 @@ namespace XRV
         {
             int position = 0;
             Byte[] receivedData = new byte[PowerSupply.ProtocolType.InBufferSize];
-            string comData = string.Empty;
             Char[] charData = comsencoder.GetChars(receivedData);
 
 
-
-            string master;
-            comData = "";
 
             if (HardwareUsed == "SERIAL")
             {
@@ -318,9 +313,7 @@ namespace XRV
                 // before the end character are accepted unchecked.
                 if (MessageIntegrity(charData, position) == true || position == 0)
                 {
-                    master = "";
-                    master = StripCommand(charData, HardwareUsed);
-                    return master;
+                    return StripCommand(charData, HardwareUsed);
                 }
             }
             
