@@ -463,13 +463,13 @@ namespace XRV
                             if (buffer.testData(command))
                             {
                                 Char[] charData = comsencoder.GetChars(command);
-                                string master = StripCommand(charData, m_hardwareType);
+                                string receivedCommand = StripCommand(charData, m_hardwareType);
 
 
-                                if (master != "")
+                                if (receivedCommand != "")
                                 {
                                     //Parse and error-check the command.
-                                    xrvForm.ParseCommand(master);
+                                    xrvForm.ParseCommand(receivedCommand);
                                 }
                             }
                             else if (LoggingFile != null)
