@@ -50,7 +50,7 @@ public class UsbPort
             {
                 theData+=usb.ReadReport();
                 counter++;
-            } while (!theData.EndsWith(Convert.ToString('\x03')) && counter < 2);
+            } while (!theData.EndsWith(Convert.ToString((char)XRV.PowerSupply.ProtocolType.EndChar)) && counter < 2);
             counter = 0;
             for (counter = 0; counter < theData.Length; counter++)
             {
