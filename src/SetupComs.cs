@@ -108,9 +108,9 @@ namespace XRV
         /// </summary>
         private void list_Rs232_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (list_Rs232.Text != "" && list_Rs232.Text.ToString() != "Select a Com port" && list_Rs232.Tag.ToString() == "ComPortNumber" && list_Rs232.Tag.ToString() != null)
+            if (list_Rs232.Text != "" && list_Rs232.Text != "Select a Com port" && list_Rs232.Tag.ToString() == "ComPortNumber" && list_Rs232.Tag.ToString() != null)
             {
-                ComPortSetting = list_Rs232.Text.ToString();
+                ComPortSetting = list_Rs232.Text;
                 SerialPortName = ComPortSetting;
                 MainTouchForm.serialPort1.PortName = SerialPortName;   //Seleting a com port will trigger this event which determines the COM port used by the hardware
 
@@ -124,7 +124,7 @@ namespace XRV
                 list_Rs232.Items.Add("19200");
                 list_Rs232.Items.Add("115200");
             }
-            else if (list_Rs232.Text != "" && list_Rs232.Text.ToString() != "Select a BaudRate" && list_Rs232.Tag.ToString() == "Baud")
+            else if (list_Rs232.Text != "" && list_Rs232.Text != "Select a BaudRate" && list_Rs232.Tag.ToString() == "Baud")
             {
                 BAUD = int.Parse(list_Rs232.Text);
                 MainTouchForm.serialPort1.BaudRate = BAUD;   //Seleting a baud selection will trigger this event
@@ -158,11 +158,11 @@ namespace XRV
             StreamWriter sw = new StreamWriter("ComType.dat", false);
 
             sw.WriteLine(ComType);
-            sw.WriteLine(PortName.ToString());
-            sw.WriteLine(Baud.ToString());
-            sw.WriteLine(DataBits.ToString());
-            sw.WriteLine(Parity.ToString());
-            sw.WriteLine(StopBits.ToString());
+            sw.WriteLine(PortName);
+            sw.WriteLine(Baud);
+            sw.WriteLine(DataBits);
+            sw.WriteLine(Parity);
+            sw.WriteLine(StopBits);
 
             sw.Close();
         }
