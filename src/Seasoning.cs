@@ -443,11 +443,11 @@ namespace XRV
       for(int row = 0; row < Steps; row++)
       {
         // calculate kV per row
-        temp = Math.Exp(((double)((double)row * (double)secs) * -1.0) / time_constant);
+        temp = Math.Exp(((double)row * secs * -1.0) / time_constant);
         temp *= KiloVoltValue;
         // Above 70% of the steps (row 43 and up for 60 steps), current doubles to the full
         // power-limited value.
-        if((double)row > ((double)Steps * .70))
+        if(row > Steps * .70)
         {
           milliamps = large_power_limit/xrvForm.GetMaxKv();
         }
@@ -510,7 +510,7 @@ namespace XRV
         {
           // From row 90 kV closes the gap to max exponentially. At row 90 temp equals max - K, so
           // the curve restarts at the last linear value without a jump.
-          temp = Math.Exp(((double)((double)(row-90)* (double)secs) * -1.0) / time_constant);
+          temp = Math.Exp(((double)(row-90) * secs * -1.0) / time_constant);
           temp *= xrvForm.GetMaxKv() - KiloVoltValue;
           profile.kVSteps[row] = xrvForm.GetMaxKv() - temp;
 
