@@ -722,8 +722,8 @@ namespace XRV
           }
           str_file.WriteByte(Convert.ToByte(','));
         }
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\r')));	// carriage return
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\n')));	// line feed
+        str_file.WriteByte(Convert.ToByte('\r'));	// carriage return
+        str_file.WriteByte(Convert.ToByte('\n'));	// line feed
 
         // kV line
         for(int i=0;i<steps;i++)
@@ -738,8 +738,8 @@ namespace XRV
           }
           str_file.WriteByte(Convert.ToByte(','));
         }
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\r')));	// carriage return
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\n')));	// line feed
+        str_file.WriteByte(Convert.ToByte('\r'));	// carriage return
+        str_file.WriteByte(Convert.ToByte('\n'));	// line feed
 
         // mA line
         for(int i=0;i<steps;i++)
@@ -754,8 +754,8 @@ namespace XRV
           }
           str_file.WriteByte(Convert.ToByte(','));
         }
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\r')));	// carriage return
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\n')));	// line feed
+        str_file.WriteByte(Convert.ToByte('\r'));	// carriage return
+        str_file.WriteByte(Convert.ToByte('\n'));	// line feed
 
         // secs line
         for(int i=0;i<steps;i++)
@@ -770,8 +770,8 @@ namespace XRV
           }
           str_file.WriteByte(Convert.ToByte(','));
         }
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\r')));	// carriage return
-        str_file.WriteByte(Convert.ToByte(Convert.ToChar('\n')));	// line feed
+        str_file.WriteByte(Convert.ToByte('\r'));	// carriage return
+        str_file.WriteByte(Convert.ToByte('\n'));	// line feed
       }
 
       byte filament=(byte)'0';
@@ -781,8 +781,8 @@ namespace XRV
       }
 
       str_file.WriteByte(filament);
-      str_file.WriteByte(Convert.ToByte(Convert.ToChar('\r')));	// carriage return
-      str_file.WriteByte(Convert.ToByte(Convert.ToChar('\n')));	// line feed
+      str_file.WriteByte(Convert.ToByte('\r'));	// carriage return
+      str_file.WriteByte(Convert.ToByte('\n'));	// line feed
       str_file.Flush();
       str_file.Close();
       
