@@ -143,7 +143,7 @@ namespace XRV
             double value;
             if (!double.TryParse(entry, out value))
                 return;
-            value = Math.Max(0d, Math.Min((double)max, value));
+            value = Math.Max(0d, Math.Min(max, value));
             switch (key)
             {
                 case "KV": MainTouchForm.SetKv(value); break;
