@@ -113,9 +113,9 @@ namespace XRV
 		{
 			TouchLoad dlg = new TouchLoad(profiles);
 			dlg.ShowDialog();
-			string lastIndex = dlg.selectedItem;
+			string selected = dlg.selectedItem;
 			dlg.Dispose();
-			return lastIndex;
+			return selected;
 		}
 
 		private void btn_Load_Click(object sender, EventArgs e)
