@@ -1060,7 +1060,7 @@ namespace XRV
                         Input_SmallPreheatLimit.Value = double.Parse(fields[6]) * gDAC_PreheatScaleFactor;
                         break;
                     case "44":
-                        btn_Tube.Text = fields[1].ToString();
+                        btn_Tube.Text = fields[1];
                         break;
                     case "27":
                         ParseUserParameters(fields);
