@@ -6,7 +6,7 @@ namespace XRV
 {
 	partial class XRVMainForm
 	{
-		// The components field is declared in XRVMainForm.cs and Dispose is in XRVMainForm.6.cs.
+		// The components field is declared in XRVMainForm.cs and Dispose is in XRVMainForm.SeasoningAndTubeProfiles.cs.
 		#region Windows Form Designer generated code
 
 		/// <summary>
