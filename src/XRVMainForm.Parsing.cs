@@ -32,8 +32,8 @@ namespace XRV
 					this.BeginInvoke(new parseCommandDelegate(ParseCommand), args);
 					return;
 				}
-				string[] Out_Byte = data.Split(',');
-				string cmdNum = Out_Byte[0];
+				string[] fields = data.Split(',');
+				string cmdNum = fields[0];
 				
 				// The status bar and the timeout reset run before the switch, so even unknown
 				// codes count as traffic.
@@ -43,7 +43,7 @@ namespace XRV
 				switch(cmdNum)
 				{
 					case "07": // Baud rate change response
-						if(Out_Byte[1] == "$" )
+						if(fields[1] == "$" )
 						{
 							MessageBox.Show("Baud rate Change successful. Click OK to automatically change GUI to this baud rate.", "Baud Rate");
 						}
@@ -54,14 +54,14 @@ namespace XRV
 						break;
 
 					case "31": // Save to flash response
-						if (Out_Byte[1] == "$")
+						if (fields[1] == "$")
 						{
 							gAllreadyNotified = false;
 						}
 						break;
 
 					case "22": // Status command
-						if (Out_Byte[1] == "1")
+						if (fields[1] == "1")
 						{
 							WarningPic.Visible = true;
 							led_XrayStat1.Value = true;
@@ -81,7 +81,7 @@ namespace XRV
 						// cleared only when both interlocks are clear. The first check may see the
 						// second LED's value from the previous message, but the second check
 						// catches that, so both fields at "1" always leave led_intlks off.
-						if (Out_Byte[2] == "1")
+						if (fields[2] == "1")
 						{
 							led_Intlk1.Value = false;
 							if(!led_Intlk2.Value)
@@ -93,7 +93,7 @@ namespace XRV
 							led_intlks.Value = true;
 						}
 
-						if (Out_Byte[3] == "1")
+						if (fields[3] == "1")
 						{
 							led_Intlk2.Value = false;
 							if(!led_Intlk1.Value)
@@ -105,7 +105,7 @@ namespace XRV
 							led_intlks.Value = true;
 						}
 
-						if (Out_Byte[4] == "1")
+						if (fields[4] == "1")
 						{
 							led_ECRModeStat.Value = true;
 						}
@@ -117,7 +117,7 @@ namespace XRV
 						// Field 5 drops the HV button and aborts seasoning. It also marks a timed
 						// exposure as interrupted, so the supply-ready branch below restarts the
 						// exposure from its full time.
-						if(Out_Byte[5] == "1")
+						if(fields[5] == "1")
 						{
 							if (btn_HVControl.Value == true)
 							{
@@ -141,7 +141,7 @@ namespace XRV
 							led_PSFault2.Value = false;
 						}
 
-						if(Out_Byte[6] == "1")
+						if(fields[6] == "1")
 						{
 							toolStripStatusLabel5.Text = "Local Mode Enabled";
 						}
@@ -150,7 +150,7 @@ namespace XRV
 							toolStripStatusLabel5.Text = "Remote Mode Enabled";
 						}
 
-						if(Out_Byte[7] == "1")
+						if(fields[7] == "1")
 						{
 							led_filenable.Value = true;
                             led_FilOn.Value = true;
@@ -161,7 +161,7 @@ namespace XRV
                             led_FilOn.Value = false;
 						}
 
-						if(Out_Byte[8] == "1")
+						if(fields[8] == "1")
 						{
 							btn_LrgSmlFilControl.Value = true;
 						}
@@ -170,7 +170,7 @@ namespace XRV
 							btn_LrgSmlFilControl.Value = false;
 						}
 
-						if(Out_Byte[9] == "1")
+						if(fields[9] == "1")
 						{
 							led_Prewarn.Value = true;
 							led_Prewarn2.Value = true;
@@ -181,7 +181,7 @@ namespace XRV
 							led_Prewarn2.Value = false;
 						}
 
-						if (Out_Byte[10] == "1")
+						if (fields[10] == "1")
 						{ 
 							led_LargeFilConfirm.Value = true;
 						}
@@ -190,7 +190,7 @@ namespace XRV
 							led_LargeFilConfirm.Value = false;
 						}
 
-						if (Out_Byte[11] == "1")
+						if (fields[11] == "1")
 						{
 							led_SmallFilConfirm.Value = true;
 						}
@@ -203,7 +203,7 @@ namespace XRV
 						// fields. On supply ready, an interrupted exposure restarts from
 						// OrigExpoTime. An uninterrupted one resumes from the remaining
 						// gExposureTime.
-						if(Out_Byte[16] == "1")
+						if(fields[16] == "1")
 						{
 							led_SupplyReady.Value = true;
 							if( !gSwitchPos)
@@ -233,7 +233,7 @@ namespace XRV
 							gSwitchPos = false;
 						}
 
-						if(Out_Byte[17] == "1")
+						if(fields[17] == "1")
 						{
 							led_InternalIntlk.Value = false;
 						}
@@ -244,20 +244,20 @@ namespace XRV
 						break;
 
 					case "23": // DSP version
-                        txt_DSP_PartNum.Text = Out_Byte[1];
-                        txt_DSP_Build.Text = Out_Byte[2];
+                        txt_DSP_PartNum.Text = fields[1];
+                        txt_DSP_Build.Text = fields[2];
 						// The part number must contain a hyphen followed by an integer, e.g.
 						// "x-12" gives revision 12. Without a hyphen, the index throws and the
 						// compatibility check is skipped, although both text boxes are already
 						// filled.
-						string[] Out_Bytes = Out_Byte[1].Split('-');
-                        FirmwareRev = int.Parse(Out_Bytes[1]);
+						string[] partNumber = fields[1].Split('-');
+                        FirmwareRev = int.Parse(partNumber[1]);
 						FirmwareSoftwareCompatability(FirmwareRev);
 						break;
 
                     case "43": // FPGA version
-                        txt_FPGA_PartNum.Text = Out_Byte[1];
-                        txt_FPGA_BuildNum.Text = Out_Byte[2];
+                        txt_FPGA_PartNum.Text = fields[1];
+                        txt_FPGA_BuildNum.Text = fields[2];
 						break;
 
 					// Gets max mA << KV>>
@@ -266,8 +266,8 @@ namespace XRV
 						// take it back if warm-up is required, so "28" arriving after that would
 						// re-enable the controls.
 						fn_GiveUserControl(true);
-						gUnitMaxKV = double.Parse(Out_Byte[1]);
-						gUnitMaxmA = double.Parse(Out_Byte[2]);
+						gUnitMaxKV = double.Parse(fields[1]);
+						gUnitMaxmA = double.Parse(fields[2]);
 
 						// A zero would make the dial ranges empty and every scale factor zero, so
 						// both maxima fall back to 1.
@@ -282,7 +282,7 @@ namespace XRV
 						Dial_SetmA.Range = new NationalInstruments.UI.Range(0, gUnitMaxmA);
 						Dial_SetKV.Range = new NationalInstruments.UI.Range(0, gUnitMaxKV);
 						led_PowerOn.Value = true;
-						if (Out_Byte[3] == "1")
+						if (fields[3] == "1")
 						{
 							gUnitPolarity = "Bipolar";
 							gUnitBipolar = true;
@@ -331,12 +331,12 @@ namespace XRV
 						// "...P3000" gives 3000. With neither letter, LastIndexOfAny returns -1,
 						// the whole field is parsed, and a non-numeric model throws before the
 						// title is set.
-						gUnitMaxPower = int.Parse(Out_Byte[1].Substring(Out_Byte[1].LastIndexOfAny("NP".ToCharArray())+1));
-						if (Out_Byte.Length == 2)
+						gUnitMaxPower = int.Parse(fields[1].Substring(fields[1].LastIndexOfAny("NP".ToCharArray())+1));
+						if (fields.Length == 2)
 						{
 							// The title uses gUnitMaxKV and gUnitPolarity, so it is correct only
 							// if "28" was handled first.
-							this.Text = resource.GetString("XRV User Interface GUI for:") + " "+ Out_Byte[1] + " "+ gUnitMaxKV + " " + resource.GetString("KV") + " "+ gUnitMaxmA + resource.GetString("mA") + " " + gUnitPolarity + " " + resource.GetString("mode supply");
+							this.Text = resource.GetString("XRV User Interface GUI for:") + " "+ fields[1] + " "+ gUnitMaxKV + " " + resource.GetString("KV") + " "+ gUnitMaxmA + resource.GetString("mA") + " " + gUnitPolarity + " " + resource.GetString("mode supply");
 							if(gUnitPolarity == "Bipolar")
 							{
 								Input_LargePowerLimit.Range = new NationalInstruments.UI.Range(0,4500);
@@ -352,34 +352,34 @@ namespace XRV
 						}
 						else
 						{
-							this.Text = resource.GetString("XRV User Interface GUI for:") + " "+ Out_Byte[1] + " "+ gUnitMaxKV + " " + resource.GetString("KV") + " "+ gUnitMaxmA + resource.GetString("mA") + " " + gUnitPolarity + " " + resource.GetString("mode supply");
-							// Out_Byte is overwritten here, so no later code in this case may read
+							this.Text = resource.GetString("XRV User Interface GUI for:") + " "+ fields[1] + " "+ gUnitMaxKV + " " + resource.GetString("KV") + " "+ gUnitMaxmA + resource.GetString("mA") + " " + gUnitPolarity + " " + resource.GetString("mode supply");
+							// fields is overwritten here, so no later code in this case may read
 							// the original fields. The text after the first 'N' must be a plain
 							// number. The 'N' part must therefore come after the 'P' part, or the
 							// parse throws.
-							if (Out_Byte[1].Contains("P") && Out_Byte[1].Contains("N"))
+							if (fields[1].Contains("P") && fields[1].Contains("N"))
 							{
-								Out_Byte = Out_Byte[1].Split('N');
+								fields = fields[1].Split('N');
 
-								double tmpMax = double.Parse(Out_Byte[1]);
+								double tmpMax = double.Parse(fields[1]);
 
 								Input_LargePowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
 								Input_SmallPowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
 							}
-							else if(Out_Byte[1].Contains("P")) // must be only positive mode
+							else if(fields[1].Contains("P")) // must be only positive mode
 							{
-								Out_Byte = Out_Byte[1].Split('P');
+								fields = fields[1].Split('P');
 
-								double tmpMax = double.Parse(Out_Byte[1]);
+								double tmpMax = double.Parse(fields[1]);
 
 								Input_LargePowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
 								Input_SmallPowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
 							}
-							else if(Out_Byte[1].Contains("N")) // must be only negative
+							else if(fields[1].Contains("N")) // must be only negative
 							{
-								Out_Byte = Out_Byte[1].Split('N');
+								fields = fields[1].Split('N');
 
-								double tmpMax = double.Parse(Out_Byte[1]);
+								double tmpMax = double.Parse(fields[1]);
 
 								Input_LargePowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
 								Input_SmallPowerLimit.Range = new NationalInstruments.UI.Range(0,tmpMax);
@@ -397,13 +397,13 @@ namespace XRV
 
 					case "19": // ADC feed back
 						double convertedData;
-						convertedData = double.Parse(Out_Byte[1]) * gA2D_KVScaleFactor;
+						convertedData = double.Parse(fields[1]) * gA2D_KVScaleFactor;
 						MSSD_KV_Fdbk.DisplayText = convertedData.ToString("###.##") + " KV";
-						convertedData = double.Parse(Out_Byte[2]) * gA2D_mAScaleFactor;
+						convertedData = double.Parse(fields[2]) * gA2D_mAScaleFactor;
 						MSSD_mAFdBk.DisplayText = convertedData.ToString("##.#") + "mA";
-						convertedData = double.Parse(Out_Byte[3]) * gA2D_FilScaleFactor;
+						convertedData = double.Parse(fields[3]) * gA2D_FilScaleFactor;
 						MSSD_FilFdBk.DisplayText = convertedData.ToString("##.#") + "A";
-                        convertedData = double.Parse(Out_Byte[4]) * gA2D_KVScaleFactor;
+                        convertedData = double.Parse(fields[4]) * gA2D_KVScaleFactor;
 						// With the "#" custom format, zero formats as an empty string, so zero
 						// gets explicit text instead of a bare unit. Values under 1 lose the
 						// leading zero, e.g. 0.35 shows ".4".
@@ -415,7 +415,7 @@ namespace XRV
 						{
 							MSSD_KVProgFdBk.DisplayText = convertedData.ToString("##.#") + "KV";
 						}
-                        convertedData = double.Parse(Out_Byte[5]) * gA2D_mAScaleFactor;
+                        convertedData = double.Parse(fields[5]) * gA2D_mAScaleFactor;
 						if (convertedData == 0)
 						{
 							MSSD_mAProgFdBk.DisplayText = "0 mA";
@@ -424,7 +424,7 @@ namespace XRV
 						{
 							MSSD_mAProgFdBk.DisplayText = convertedData.ToString("##.#") + "mA";
 						}
-                        convertedData = double.Parse(Out_Byte[6]) * gA2D_FilScaleFactor;
+                        convertedData = double.Parse(fields[6]) * gA2D_FilScaleFactor;
 						if (convertedData == 0)
 						{
 							MSSD_LimitProgFdBk.DisplayText = "0 A";
@@ -433,7 +433,7 @@ namespace XRV
 						{
 							MSSD_LimitProgFdBk.DisplayText = convertedData.ToString("##.#") + "A";
 						}
-                        convertedData = double.Parse(Out_Byte[7]) * gA2D_PreheatScaleFactor;
+                        convertedData = double.Parse(fields[7]) * gA2D_PreheatScaleFactor;
 						if (convertedData == 0)
 						{
 							MSSD_PreheatProgFdBk.DisplayText = "0 A";
@@ -442,40 +442,40 @@ namespace XRV
 						{
 							MSSD_PreheatProgFdBk.DisplayText = convertedData.ToString("##.#") + "A";
 						}
-                        convertedData = double.Parse(Out_Byte[8]) * gA2D_mAScaleFactor;
+                        convertedData = double.Parse(fields[8]) * gA2D_mAScaleFactor;
 						MSSD_mAAnodeFdBk.DisplayText = convertedData.ToString("##.#") + "mA";                        
 						break;
 
 					case "69": // Temp and Mon command
 						// These fields go through int.Parse, so a decimal value throws and leaves
 						// the remaining monitors stale. Field 2 is not read.
-						convertedData = int.Parse(Out_Byte[1]) * 0.05911815;
+						convertedData = int.Parse(fields[1]) * 0.05911815;
 						mssd_Temperature.DisplayText = convertedData.ToString("##.##");
 						thermometer2.Value = convertedData;
 
 						
-						convertedData = int.Parse(Out_Byte[3]) * gA2D_KVScaleFactor;
+						convertedData = int.Parse(fields[3]) * gA2D_KVScaleFactor;
 						mssd_KVmonAnode.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[4]) * gA2D_KVScaleFactor;
+						convertedData = int.Parse(fields[4]) * gA2D_KVScaleFactor;
 						mssd_KVmonCath.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[5]) * 0.08861;
+						convertedData = int.Parse(fields[5]) * 0.08861;
 						mssd_ACLineCath.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[6]) * 0.11399241;
+						convertedData = int.Parse(fields[6]) * 0.11399241;
 						mssd_DCRailCath.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[7]) * 0.08861;
+						convertedData = int.Parse(fields[7]) * 0.08861;
 						mssd_ACRailAnode.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[8]) * 0.11399241;
+						convertedData = int.Parse(fields[8]) * 0.11399241;
 						mssd_DCRailAnode.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[9]) * 0.00427407;
+						convertedData = int.Parse(fields[9]) * 0.00427407;
 						mssd_Pos15.DisplayText = convertedData.ToString("####.##");
 
-						convertedData = int.Parse(Out_Byte[10]) * 0.00576703 * -1.0; // mulipling by negative here produces a + and - value for neg tolerance
+						convertedData = int.Parse(fields[10]) * 0.00576703 * -1.0; // mulipling by negative here produces a + and - value for neg tolerance
 						mssd_Neg15.DisplayText = convertedData.ToString("####.##");
 						
 						
@@ -484,7 +484,7 @@ namespace XRV
 					// Every fault bit set in a message calls fn_TellUser again, on each repeat of
 					// this message.
 					case "68": // Fault status
-						if (Out_Byte[1] == "1")
+						if (fields[1] == "1")
 						{
 							led_FilSelectionFault.Value = true;
 							fn_TellUser(resource.GetString("Filament Selection Fault!"));
@@ -493,7 +493,7 @@ namespace XRV
 						{
 							led_FilSelectionFault.Value = false;
 						}
-						if (Out_Byte[2] == "1")
+						if (fields[2] == "1")
 						{
 							led_TempApproach.Value = true;
 							fn_TellUser(resource.GetString("Temperature Approaching unsafe levels!"));
@@ -502,7 +502,7 @@ namespace XRV
 						{
 							led_TempApproach.Value = false;
 						}
-						if (Out_Byte[3] == "1")
+						if (fields[3] == "1")
 						{
 							led_OV.Value = true;
 							fn_TellUser(resource.GetString("Over Voltage Fault!"));
@@ -511,7 +511,7 @@ namespace XRV
 						{
 							led_OV.Value = false;
 						}
-						if (Out_Byte[4] == "1")
+						if (fields[4] == "1")
 						{
 							led_UV.Value = true;
 							fn_TellUser(resource.GetString("Under Voltage Fault!"));
@@ -520,7 +520,7 @@ namespace XRV
 						{
 							led_UV.Value = false;
 						}
-						if (Out_Byte[5] == "1")
+						if (fields[5] == "1")
 						{
 							led_OC.Value = true;
 							fn_TellUser(resource.GetString("mA Over Current Fault!"));
@@ -529,7 +529,7 @@ namespace XRV
 						{
 							led_OC.Value = false;
 						}
-						if (Out_Byte[6] == "1")
+						if (fields[6] == "1")
 						{
 							led_UC.Value = true;
 							fn_TellUser(resource.GetString("mA Under Current Fault!"));
@@ -538,7 +538,7 @@ namespace XRV
 						{
 							led_UC.Value = false;
 						}
-						if (Out_Byte[7] == "1")
+						if (fields[7] == "1")
 						{
 							led_AnodeTemp.Value = true;
 							fn_TellUser(resource.GetString("Over Temperature in the Anode Fault!"));
@@ -547,7 +547,7 @@ namespace XRV
 						{
 							led_AnodeTemp.Value = false;
 						}
-						if (Out_Byte[8] == "1")
+						if (fields[8] == "1")
 						{
 							led_CathodeTemp.Value = true;
 							fn_TellUser(resource.GetString("Over Temperature in the Cathode Fault!"));
@@ -556,7 +556,7 @@ namespace XRV
 						{
 							led_CathodeTemp.Value = false;
 						}
-						if (Out_Byte[9] == "1")
+						if (fields[9] == "1")
 						{
 							led_AnodeInvFault.Value = true;
 							fn_TellUser(resource.GetString("Inverter Fault (Anode)!"));
@@ -565,7 +565,7 @@ namespace XRV
 						{
 							led_AnodeInvFault.Value = false;
 						}
-						if (Out_Byte[10] == "1")
+						if (fields[10] == "1")
 						{
 							led_CathodeInvFault.Value = true;
 							fn_TellUser(resource.GetString("Inverter Fault (Cathode)!"));
@@ -574,7 +574,7 @@ namespace XRV
 						{
 							led_CathodeInvFault.Value = false;
 						}
-						if (Out_Byte[11] == "1")
+						if (fields[11] == "1")
 						{
 							led_FilFault.Value = true;
 							fn_TellUser(resource.GetString("Filament Fault!"));
@@ -586,7 +586,7 @@ namespace XRV
 						// The two checks that follow set each arc LED from its own bit. This
 						// combined check therefore only adds the extra bipolar message; it does
 						// not decide the final LED state.
-						if (Out_Byte[12] == "1" && Out_Byte[13] == "1")
+						if (fields[12] == "1" && fields[13] == "1")
 						{
 							led_ArcCathode.Value = true;
 							led_ArcAnode.Value = true;
@@ -597,7 +597,7 @@ namespace XRV
 							led_ArcCathode.Value = false;
 							led_ArcAnode.Value = false;
 						}
-						if (Out_Byte[12] == "1")
+						if (fields[12] == "1")
 						{
 							led_ArcAnode.Value = true;
 							fn_TellUser(resource.GetString("Anode Arc Fault!"));
@@ -606,7 +606,7 @@ namespace XRV
 						{
 							led_ArcAnode.Value = false;
 						}
-						if (Out_Byte[13] == "1")
+						if (fields[13] == "1")
 						{
 							led_ArcCathode.Value = true;
 							fn_TellUser(resource.GetString("Cathode Arc Fault!"));
@@ -616,7 +616,7 @@ namespace XRV
 							led_ArcCathode.Value = false;
 						}
 
-						if (Out_Byte[14] == "1")
+						if (fields[14] == "1")
 						{
 							led_AnodeCableConnect.Value = true;
 							fn_TellUser(resource.GetString("Anode Cable Connection Fault!"));
@@ -625,7 +625,7 @@ namespace XRV
 						{
 							led_AnodeCableConnect.Value = false;
 						}
-						if (Out_Byte[15] == "1")
+						if (fields[15] == "1")
 						{
 							led_CathodeCableConnect.Value = true;
 							fn_TellUser(resource.GetString("Cathode Cable Connection Fault!"));
@@ -634,7 +634,7 @@ namespace XRV
 						{
 							led_CathodeCableConnect.Value = false;
 						}
-						if (Out_Byte[16] == "1")
+						if (fields[16] == "1")
 						{
 							led_AnodeACLineMonFault.Value = true;
 							fn_TellUser(resource.GetString("AC line monitor Fault (Anode)!"));
@@ -643,7 +643,7 @@ namespace XRV
 						{
 							led_AnodeACLineMonFault.Value = false;
 						}
-						if (Out_Byte[17] == "1")
+						if (fields[17] == "1")
 						{
 							led_CathodeACLineFault.Value = true;
 							fn_TellUser(resource.GetString("AC Line Montior Fault (Cathode)!"));
@@ -652,7 +652,7 @@ namespace XRV
 						{
 							led_CathodeACLineFault.Value = false;
 						}
-						if (Out_Byte[18] == "1")
+						if (fields[18] == "1")
 						{
 							led_AnodeDCRailMon.Value = true;
 							fn_TellUser(resource.GetString("DC Rail Monitor Fault (Anode)!"));
@@ -661,7 +661,7 @@ namespace XRV
 						{
 							led_AnodeDCRailMon.Value = false;
 						}
-						if (Out_Byte[19] == "1")
+						if (fields[19] == "1")
 						{
 							led_CathodeDCRailMon.Value = true;
 							fn_TellUser(resource.GetString("DC Rail Monitor Fault (Cathode)!"));
@@ -670,7 +670,7 @@ namespace XRV
 						{
 							led_CathodeDCRailMon.Value = false;
 						}
-						if (Out_Byte[20] == "1")
+						if (fields[20] == "1")
 						{
 							led_LVPSNeg15.Value = true;
 							fn_TellUser(resource.GetString("Low Voltage Power Supply Fault (Negative 15V)!"));
@@ -679,7 +679,7 @@ namespace XRV
 						{
 							led_LVPSNeg15.Value = false;
 						}
-						if (Out_Byte[21] == "1")
+						if (fields[21] == "1")
 						{
 							led_LVPSPOS15.Value = true;
 							fn_TellUser(resource.GetString("Low Voltage Power Supply Fault (Positive 15V)!"));
@@ -688,7 +688,7 @@ namespace XRV
 						{
 							led_LVPSPOS15.Value = false;
 						}
-						if (Out_Byte[22] == "1")
+						if (fields[22] == "1")
 						{
 							led_WatchDogFault.Value = true;
 							fn_TellUser(resource.GetString("Watch Dog Fault!"));
@@ -700,7 +700,7 @@ namespace XRV
 						// gallowEntry makes this edge-triggered. gAllreadyNotified is reset once
 						// when the over-temperature bit goes to 1, and not again until the bit
 						// clears. A successful "31" resets it as well.
-						if (Out_Byte[23] == "1")
+						if (fields[23] == "1")
 						{
 							led_OT.Value = true;
 							if (gallowEntry ==false)
@@ -715,7 +715,7 @@ namespace XRV
 							gallowEntry = false;
 							led_OT.Value = false;
 						}
-						if (Out_Byte[24] == "1")
+						if (fields[24] == "1")
 						{
 							led_OP.Value = true;
 							fn_TellUser(resource.GetString("Over Power Fault!"));
@@ -724,7 +724,7 @@ namespace XRV
 						{
 							led_OP.Value = false;
 						}
-						if (Out_Byte[25] == "1")
+						if (fields[25] == "1")
 						{
 							led_KVDiff.Value = true;
 							fn_TellUser(resource.GetString("KV Difference Fault between anode and Cathode!"));
@@ -733,7 +733,7 @@ namespace XRV
 						{
 							led_KVDiff.Value = false;
 						}
-						if (Out_Byte[26] == "1")
+						if (fields[26] == "1")
 						{
 							led_mADiff.Value = true;
 							fn_TellUser(resource.GetString("mA Difference Fault between Andoe and Cathode!"));
@@ -744,7 +744,7 @@ namespace XRV
 						}
 						// A "1" here means the inverter is not ready. That is why the LED named
 						// ready is lit in this branch.
-						if (Out_Byte[27] == "1")
+						if (fields[27] == "1")
 						{
 							led_InverterFault.Value = true;
 							led_HVInvReady.Value = true;
@@ -760,7 +760,7 @@ namespace XRV
 						break;
 
 					case "36" : // Factory configuration password response
-						if (Out_Byte[1] == "$" )
+						if (fields[1] == "$" )
 						{
 							panel_factoryconfigs.Visible = true;
 						}
@@ -772,7 +772,7 @@ namespace XRV
 						break;
 
 					case "27" : // Arc Quench Enable - Disable Response
-						if (int.Parse(Out_Byte[1]) == 1)
+						if (int.Parse(fields[1]) == 1)
 						{
 							chkbx_ArcQuenchScheme.Checked = true;
 							chkbx_ArcQuenchScheme.Text = "ma/KV Roll Back Enabled";
@@ -784,17 +784,17 @@ namespace XRV
 						}
 						// Fields arrive scaled as integers: percent in hundredths and ramps in
 						// tenths. Fields 7 and 9 are not read.
-						Input_KVOVPercent.Value = double.Parse(Out_Byte[2])/100.0;
-						Input_KVRamp.Value = double.Parse(Out_Byte[3])/10.0;
-						Input_mARamp.Value = double.Parse(Out_Byte[4])/10.0;
-						Input_Prewarn.Value = double.Parse(Out_Byte[5]);
-						Input_ArcCount.Value = double.Parse(Out_Byte[6]);
-						Input_QuenchTime.Value = double.Parse(Out_Byte[8]);
+						Input_KVOVPercent.Value = double.Parse(fields[2])/100.0;
+						Input_KVRamp.Value = double.Parse(fields[3])/10.0;
+						Input_mARamp.Value = double.Parse(fields[4])/10.0;
+						Input_Prewarn.Value = double.Parse(fields[5]);
+						Input_ArcCount.Value = double.Parse(fields[6]);
+						Input_QuenchTime.Value = double.Parse(fields[8]);
 						// Uses the DAC factors from "28". When mA is zero, the dials keep their
 						// ranges and a restart is flagged. Only mA is tested, so a zero KV with
 						// non-zero mA still sets an empty KV range.
-						Input_maxKV.Value = double.Parse(Out_Byte[10]) * gDAC_KVScaleFactor;
-						Input_maxmA.Value = double.Parse(Out_Byte[11]) * gDAC_mAScaleFactor;
+						Input_maxKV.Value = double.Parse(fields[10]) * gDAC_KVScaleFactor;
+						Input_maxmA.Value = double.Parse(fields[11]) * gDAC_mAScaleFactor;
 						if (Input_maxmA.Value != 0)
 						{
 							Dial_SetmA.Range = new NationalInstruments.UI.Range(0,Input_maxmA.Value);
@@ -804,9 +804,9 @@ namespace XRV
 						{
 							gRestartGUI = true;
 						}
-						Input_WDTVal.Value = double.Parse(Out_Byte[12]);
+						Input_WDTVal.Value = double.Parse(fields[12]);
 						
-						if (int.Parse(Out_Byte[13]) == 1)
+						if (int.Parse(fields[13]) == 1)
 						{
 							chkbx_filEnable.Checked = true;
 							// fil_pu_state lets only the first "27" after it is set drive the
@@ -855,34 +855,34 @@ namespace XRV
 					case "38" : // Power Limitation Adjustment (Large and Small Filament)
 						// A value above the control's maximum is ignored and the previous value
 						// stays. Power limits are truncated to whole numbers.
-						convertedData = double.Parse(Out_Byte[1]) * gMaxPowerFactor;
+						convertedData = double.Parse(fields[1]) * gMaxPowerFactor;
 						if (convertedData <= Input_LargePowerLimit.Range.Maximum)
 						{
 							Input_LargePowerLimit.Value = (int)convertedData;
 						}
-						convertedData = double.Parse(Out_Byte[2]) * gMaxPowerFactor;
+						convertedData = double.Parse(fields[2]) * gMaxPowerFactor;
 						if (convertedData <= Input_SmallPowerLimit.Range.Maximum)
 						{
 							Input_SmallPowerLimit.Value = (int)convertedData;
 						}
 
-						convertedData = double.Parse(Out_Byte[3]) * gDAC_FilScaleFactor;
+						convertedData = double.Parse(fields[3]) * gDAC_FilScaleFactor;
 						if (convertedData <= Input_LargeFilLimit.Range.Maximum)
 						{
 							Input_LargeFilLimit.Value = convertedData;
 						}
-						convertedData = double.Parse(Out_Byte[4]) * gDAC_FilScaleFactor;
+						convertedData = double.Parse(fields[4]) * gDAC_FilScaleFactor;
 						if (convertedData <= Input_SmallFilLimit.Range.Maximum)
 						{
 							Input_SmallFilLimit.Value = convertedData;
 						}
 
-						convertedData = double.Parse(Out_Byte[5]) * gDAC_PreheatScaleFactor;
+						convertedData = double.Parse(fields[5]) * gDAC_PreheatScaleFactor;
 						if (convertedData <= Input_LargePreheatLimit.Range.Maximum)
 						{
 							Input_LargePreheatLimit.Value = convertedData;
 						}
-						convertedData = double.Parse(Out_Byte[6]) * gDAC_PreheatScaleFactor;
+						convertedData = double.Parse(fields[6]) * gDAC_PreheatScaleFactor;
 						if (convertedData <= Input_SmallPreheatLimit.Range.Maximum)
 						{
 							Input_SmallPreheatLimit.Value = convertedData;
@@ -891,21 +891,21 @@ namespace XRV
 						break;
 
 					case "29" : // Enable - Disable the global faults (Check if Changed or not)
-						if (Out_Byte[1] == "$" )
+						if (fields[1] == "$" )
 						{
 							errorlogger.WriteInfoToFile(resource.GetString("Global Faults Enabled/disabled"));
 						}
 						break;
 
 					case "44" : // Load Tube Button Response
-						string tubeName = Out_Byte[1].ToString();
+						string tubeName = fields[1].ToString();
 						loadTubeBtn.Text = tubeName;
 						break;
 					
 					// "1" means out of range and "2" means over the power limit. Both abort
 					// seasoning and mark the exposure interrupted. Any other value is ignored.
 					case "10" : // KV or mA out of range(Check)
-						if (Out_Byte[1] == "1")
+						if (fields[1] == "1")
 						{
 							errorlogger.WriteInfoToFile(resource.GetString("The KV Value entered is out of range, please re-enter a valid number."));
 							if (gSeasoningActive == true)
@@ -914,7 +914,7 @@ namespace XRV
                                 fn_StopSeasoning();
 							}
 						}
-						else if (Out_Byte[1] == "2")
+						else if (fields[1] == "2")
 						{
 							errorlogger.WriteInfoToFile(resource.GetString("This value exceeds the power limit value set by the user configurations manager. Please enter a valid range."));
 							if(gSeasoningActive == true)
@@ -925,7 +925,7 @@ namespace XRV
 						}
 						break;
 					case "11": 
-						if (Out_Byte[1] == "1")
+						if (fields[1] == "1")
 						{
 							errorlogger.WriteInfoToFile(resource.GetString("The mA Value entered is out of range, please re-enter a valid number."));
 							if (gSeasoningActive == true)
@@ -934,7 +934,7 @@ namespace XRV
                                 fn_StopSeasoning();
 							}
 						}
-						else if (Out_Byte[1] == "2")
+						else if (fields[1] == "2")
 						{
 							errorlogger.WriteInfoToFile(resource.GetString("This value exceeds the power limit value set by the user configuration manager. Please enter a valid range."));
 							if (gSeasoningActive == true)
@@ -949,7 +949,7 @@ namespace XRV
 						bool noFaults;
 						// A fault is reported only when the unit sends "1" while the HV button is
 						// on.
-						if (Out_Byte[1] == "1")
+						if (fields[1] == "1")
 						{
 							noFaults = !btn_HVControl.Value;
 						}
@@ -968,12 +968,12 @@ namespace XRV
 						break;
 
 					case "32" : // Change Large or Small Filament
-						if (Out_Byte[1] == "$" )
+						if (fields[1] == "$" )
 						{
 							tabcontrol1.SelectTab(0);
 							MessageBox.Show(resource.GetString("Please re-enter values for KV and mA."), resource.GetString("Filament Selection Message"));
 						}
-						else if (Out_Byte[1] == "1")
+						else if (fields[1] == "1")
 						{                                  
                             errorlogger.WriteInfoToFile(resource.GetString("Please Turn off High Voltage before attempting to change the filament size."));
 							tabcontrol1.SelectTab(2);
@@ -981,11 +981,11 @@ namespace XRV
 						break;
 
 					case "21" : // Total hours on
-						txt_totalHoursOn.Text = Out_Byte[1] + " h";
+						txt_totalHoursOn.Text = fields[1] + " h";
 						break;
 
 					case "14" : // KV program value
-						convertedData = double.Parse(Out_Byte[1]) * gDAC_KVScaleFactor;
+						convertedData = double.Parse(fields[1]) * gDAC_KVScaleFactor;
 						MSSD_KVProg.DisplayText = convertedData.ToString("##.#") + "KV";
 						break;
 
