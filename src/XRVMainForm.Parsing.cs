@@ -898,8 +898,7 @@ namespace XRV
 						break;
 
 					case "44" : // Load Tube Button Response
-						string tubeName = fields[1].ToString();
-						loadTubeBtn.Text = tubeName;
+						loadTubeBtn.Text = fields[1];
 						break;
 					
 					// "1" means out of range and "2" means over the power limit. Both abort
