@@ -467,7 +467,7 @@ namespace XRV
         {
             string newvalue = Input_Prewarn.Value.ToString("0");
             // Prewarn is clamped to at most 30.
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_Prewarn.Value = double.Parse(newvalue); }
             else { Input_Prewarn.Value = 30; }
         }
@@ -476,7 +476,7 @@ namespace XRV
         {
             string newvalue = Input_KVRamp.Value.ToString("0.#");
             // Values above 30 are reset to 10, not clamped to 30.
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_KVRamp.Value = double.Parse(newvalue); }
             else { Input_KVRamp.Value = 10; }
         }
@@ -484,7 +484,7 @@ namespace XRV
         private void Input_mARamp_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_mARamp.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_mARamp.Value = double.Parse(newvalue); }
             else { Input_mARamp.Value = 10; }
         }
@@ -493,7 +493,7 @@ namespace XRV
         {
             string newvalue = Input_QuenchTime.Value.ToString("0.#");
             // Quench time is clamped to at most 5000.
-            if (double.Parse(newvalue.ToString()) <= 5000)
+            if (double.Parse(newvalue) <= 5000)
             { Input_QuenchTime.Value = double.Parse(newvalue); }
             else { Input_QuenchTime.Value = 5000; }
         }
@@ -503,7 +503,7 @@ namespace XRV
             string newvalue = Input_maxKV.Value.ToString("0.#");
 
             // Max kV and max mA are clamped to the unit limits gUnitMaxKV and gUnitMaxmA.
-            if (double.Parse(newvalue.ToString()) <= gUnitMaxKV)
+            if (double.Parse(newvalue) <= gUnitMaxKV)
                 Input_maxKV.Value = double.Parse(newvalue);
             else Input_maxKV.Value = gUnitMaxKV;
         }
@@ -512,7 +512,7 @@ namespace XRV
         {
             string newvalue = Input_maxmA.Value.ToString("0.#");
 
-            if (double.Parse(newvalue.ToString()) <= gUnitMaxmA)
+            if (double.Parse(newvalue) <= gUnitMaxmA)
                 Input_maxmA.Value = double.Parse(newvalue);
             else Input_maxmA.Value = gUnitMaxmA;
         }
@@ -521,7 +521,7 @@ namespace XRV
         {
             string newvalue = Input_LargeFilLimit.Value.ToString("0.#");
             // Filament and preheat limits are clamped to at most 6.
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_LargeFilLimit.Value = double.Parse(newvalue); }
             else { Input_LargeFilLimit.Value = 6; }
         }
@@ -529,7 +529,7 @@ namespace XRV
         private void Input_SmallFilLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_SmallFilLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_SmallFilLimit.Value = double.Parse(newvalue); }
             else { Input_SmallFilLimit.Value = 6; }
         }
@@ -537,7 +537,7 @@ namespace XRV
         private void Input_LargePreheatLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_LargePreheatLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_LargePreheatLimit.Value = double.Parse(newvalue); }
             else { Input_LargePreheatLimit.Value = 6; }
         }
@@ -545,7 +545,7 @@ namespace XRV
         private void Input_SmallPreheatLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_SmallPreheatLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_SmallPreheatLimit.Value = double.Parse(newvalue); }
             else { Input_SmallPreheatLimit.Value = 6; }
         }

@@ -930,7 +930,7 @@ namespace XRV
             string temp = Input_KVOVPercent.Value.ToString();
 
             // Values above 110 are cut to 110.
-            if (double.Parse(temp.ToString()) <= 110)
+            if (double.Parse(temp) <= 110)
             {
                 Input_KVOVPercent.Value = double.Parse(temp);
             }
@@ -946,7 +946,7 @@ namespace XRV
             // at 100.
             string temp = Input_ArcCount.Value.ToString("0");
 
-            if (double.Parse(temp.ToString()) <= 100)
+            if (double.Parse(temp) <= 100)
             {
                 Input_ArcCount.Value = double.Parse(temp);
             }
