@@ -34,11 +34,11 @@ namespace XRV
 
         public void DisplayCommand(byte[] command, string RecieveOrTransmit)
         {
-            string hexvalue;
+            string commandText;
             int length = 0;
             char[] chars;
             ASCIIEncoding ascii = new ASCIIEncoding();
-            hexvalue = "";
+            commandText = "";
             
             // ASCII decoding turns bytes above 0x7F into '?'. Only the characters before
             // LocateEndOfCommand's length are shown, so that length must not exceed the array.
@@ -48,15 +48,15 @@ namespace XRV
               
             for (int i = 0; i < length;i++)
             {
-                hexvalue = hexvalue +chars[i];    
+                commandText = commandText +chars[i];    
             }
             if (RecieveOrTransmit == "TX")
             {
-                this.toolStripStatusLabel2.Text = resource.GetString("TX") + hexvalue;
+                this.toolStripStatusLabel2.Text = resource.GetString("TX") + commandText;
             }
             else if (RecieveOrTransmit == "RX")
             {
-                this.toolStripStatusLabel3.Text = resource.GetString("RX") + hexvalue;
+                this.toolStripStatusLabel3.Text = resource.GetString("RX") + commandText;
             }
         }
 
