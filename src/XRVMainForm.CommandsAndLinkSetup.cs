@@ -593,7 +593,7 @@ namespace XRV
                 string returnedCmd; //this variable is used for checking if command was received by the power supply
                 int MaxKV;
                 int Max_mA, PowerValue, controlscheme;
-                string E_Input, UnitModel, last6, X_Num, MeasW, SerialNumber, SMAXKV, SMAXmA;
+                string E_Input, UnitModel, PolarityLetter, X_Num, MeasW, MaxEntry, SMAXKV, SMAXmA;
 
                 int index = this.list_UnitModels.SelectedIndex;
                 controlscheme = this.list_Polarity.SelectedIndex;
@@ -664,14 +664,14 @@ namespace XRV
                     else
                     {
                         MessageBox.Show(resource.GetString("Entering Custom Configuration Mode"), resource.GetString("XRV Programming"));
-                        SerialNumber = InputBox(resource.GetString("Enter the Units max KV value. For example, for a 225 KV unit simply enter 225."), resource.GetString("Max KV Requested"), "225");
+                        MaxEntry = InputBox(resource.GetString("Enter the Units max KV value. For example, for a 225 KV unit simply enter 225."), resource.GetString("Max KV Requested"), "225");
 
                         // An empty or non-numeric entry becomes 0.
-                        int.TryParse(SerialNumber, out MaxKV);
+                        int.TryParse(MaxEntry, out MaxKV);
 
-                        SerialNumber = InputBox(resource.GetString("Enter the Units max ma value. For example, for a 50 mA unit simply enter 50."), resource.GetString("Max mA Requested"), "30");
+                        MaxEntry = InputBox(resource.GetString("Enter the Units max ma value. For example, for a 50 mA unit simply enter 50."), resource.GetString("Max mA Requested"), "30");
 
-                        int.TryParse(SerialNumber, out Max_mA);
+                        int.TryParse(MaxEntry, out Max_mA);
 
                         // The power field is derived the same way as the presets. For example, 225
                         // kV and 30 mA give 6750.
@@ -679,7 +679,7 @@ namespace XRV
                         SMAXmA = PowerValue.ToString() + ",";
                         E_Input = InputBox(resource.GetString("Enter a 0 for Unipolar or a 1 for Bipolar."), resource.GetString("Polarity Selection"), "0");
 
-                        last6 = InputBox(resource.GetString("Enter a N for a Negative or a P for Positive Supply."), resource.GetString("Polarity Selection"), "N");
+                        PolarityLetter = InputBox(resource.GetString("Enter a N for a Negative or a P for Positive Supply."), resource.GetString("Polarity Selection"), "N");
 
                         SMAXKV = "," + MaxKV.ToString() + "," + Max_mA.ToString() + "," + E_Input + ",";
 
@@ -698,7 +698,7 @@ namespace XRV
 
                         // The model name is assembled from the entries. For example, 225, "N",
                         // "4500" and "X3922" give "XRV225N4500X3922,".
-                        UnitModel = "XRV" + MaxKV.ToString() + last6 + MeasW + X_Num + ",";
+                        UnitModel = "XRV" + MaxKV.ToString() + PolarityLetter + MeasW + X_Num + ",";
 
                         // Both power limit inputs are capped at the entered wattage.
                         this.Input_LargePowerLimit.Range = new Range(0.0, Double.Parse(MeasW));
