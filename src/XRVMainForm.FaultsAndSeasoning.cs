@@ -575,7 +575,7 @@ namespace XRV
         /// </summary>
         private void fn_StopSeasoning()
         {
-            int countrynumber = 0;
+            int profiletype = 0;
             //Enable UserControl after seasoning
             btn_StartSeasoning.Enabled = true;
 
@@ -627,34 +627,34 @@ namespace XRV
                     // for the custom box, taken in that order of priority. It stays 0 if none of
                     // the period's boxes is checked.
                     if (cb_daily_lin.Checked)
-                        countrynumber = 1;
+                        profiletype = 1;
                     else if (cb_daily_exp.Checked)
-                        countrynumber = 2;
+                        profiletype = 2;
                     else if (cb_daily_cust.Checked)
-                        countrynumber = 3;
-                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, countrynumber, standbystatus);
+                        profiletype = 3;
+                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, profiletype, standbystatus);
                 }
 
                 if (radio_WeeklySeasoning.Checked)
                 {
                     if (cb_weekly_lin.Checked)
-                        countrynumber = 1;
+                        profiletype = 1;
                     else if (cb_weekly_exp.Checked)
-                        countrynumber = 2;
+                        profiletype = 2;
                     else if (cb_weekly_cust.Checked)
-                        countrynumber = 3;
-                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, countrynumber, standbystatus);
+                        profiletype = 3;
+                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, profiletype, standbystatus);
                 }
 
                 if (radio_MonthlySeasoning.Checked)
                 {
                     if (cb_monthly_lin.Checked)
-                        countrynumber = 1;
+                        profiletype = 1;
                     else if (cb_monthly_exp.Checked)
-                        countrynumber = 2;
+                        profiletype = 2;
                     else if (cb_monthly_cust.Checked)
-                        countrynumber = 3;
-                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, countrynumber, standbystatus);
+                        profiletype = 3;
+                    TubeSeasoning.UpdateSeasoningFile(DateTime.Now.ToString(ci.DateTimeFormat), filstatus, profiletype, standbystatus);
                 }
 
                 errorlogger.WriteInfoToFile(resource.GetString("Seasoning was successfully completed."));
