@@ -441,22 +441,22 @@ namespace XRV
             bool enqueue = true;
             String sender_name = "";
 
-            string new_sender_name;
+            string sender_type;
             // The match is on the exact runtime type name, so a derived control class leaves
             // sender_name empty and ends in the no-message warning.
-            new_sender_name=sender.GetType().ToString();
+            sender_type=sender.GetType().ToString();
             enqueue=true;
-            if(new_sender_name=="NationalInstruments.UI.WindowsForms.Switch")
+            if(sender_type=="NationalInstruments.UI.WindowsForms.Switch")
             {
                 NationalInstruments.UI.WindowsForms.Switch my_sender = (NationalInstruments.UI.WindowsForms.Switch)sender;
                 sender_name=my_sender.Name;
             }
-            else if(new_sender_name=="System.Windows.Forms.Button")
+            else if(sender_type=="System.Windows.Forms.Button")
             {
                 Button my_sender =(Button) sender;
                 sender_name=my_sender.Name;
             }
-            else if(new_sender_name=="System.Windows.Forms.TabControl")
+            else if(sender_type=="System.Windows.Forms.TabControl")
             {
                 // Tab changes go further only for the factory and user configuration tabs. Every
                 // tab change also sets gUserConfigActive, which shortens the poll loop.
