@@ -437,7 +437,6 @@ namespace XRV
         private void fnAllButtonsClicks(object sender, EventArgs e)
         {
             byte[] message = new byte[1];
-            bool temp_bool = false;
             bool enqueue = true;
             String sender_name = "";
 
@@ -561,8 +560,7 @@ namespace XRV
                         {
                             // With Max mA on, the current command is queued ahead of the voltage
                             // command. Neither is queued if fnMaxmA returns false.
-                            temp_bool = fnMaxmA();
-                            if (temp_bool)
+                            if (fnMaxmA())
                             {
                                 fnmASet();
                                 message = outputMessage.BuildCommand(UserInteruptCmd, CmdArgs);
