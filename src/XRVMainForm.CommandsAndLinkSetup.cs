@@ -34,11 +34,11 @@ namespace XRV
 
         public void DisplayCommand(byte[] command, string RecieveOrTransmit)
         {
-            string hexvalue;
+            string commandText;
             int length = 0;
             char[] chars;
             ASCIIEncoding ascii = new ASCIIEncoding();
-            hexvalue = "";
+            commandText = "";
             
             // ASCII decoding turns bytes above 0x7F into '?'. Only the characters before
             // LocateEndOfCommand's length are shown, so that length must not exceed the array.
@@ -48,15 +48,15 @@ namespace XRV
               
             for (int i = 0; i < length;i++)
             {
-                hexvalue = hexvalue +chars[i];    
+                commandText = commandText +chars[i];    
             }
             if (RecieveOrTransmit == "TX")
             {
-                this.toolStripStatusLabel2.Text = resource.GetString("TX") + hexvalue;
+                this.toolStripStatusLabel2.Text = resource.GetString("TX") + commandText;
             }
             else if (RecieveOrTransmit == "RX")
             {
-                this.toolStripStatusLabel3.Text = resource.GetString("RX") + hexvalue;
+                this.toolStripStatusLabel3.Text = resource.GetString("RX") + commandText;
             }
         }
 
@@ -467,7 +467,7 @@ namespace XRV
         {
             string newvalue = Input_Prewarn.Value.ToString("0");
             // Prewarn is clamped to at most 30.
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_Prewarn.Value = double.Parse(newvalue); }
             else { Input_Prewarn.Value = 30; }
         }
@@ -476,7 +476,7 @@ namespace XRV
         {
             string newvalue = Input_KVRamp.Value.ToString("0.#");
             // Values above 30 are reset to 10, not clamped to 30.
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_KVRamp.Value = double.Parse(newvalue); }
             else { Input_KVRamp.Value = 10; }
         }
@@ -484,7 +484,7 @@ namespace XRV
         private void Input_mARamp_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_mARamp.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 30)
+            if (double.Parse(newvalue) <= 30)
             { Input_mARamp.Value = double.Parse(newvalue); }
             else { Input_mARamp.Value = 10; }
         }
@@ -493,7 +493,7 @@ namespace XRV
         {
             string newvalue = Input_QuenchTime.Value.ToString("0.#");
             // Quench time is clamped to at most 5000.
-            if (double.Parse(newvalue.ToString()) <= 5000)
+            if (double.Parse(newvalue) <= 5000)
             { Input_QuenchTime.Value = double.Parse(newvalue); }
             else { Input_QuenchTime.Value = 5000; }
         }
@@ -503,7 +503,7 @@ namespace XRV
             string newvalue = Input_maxKV.Value.ToString("0.#");
 
             // Max kV and max mA are clamped to the unit limits gUnitMaxKV and gUnitMaxmA.
-            if (double.Parse(newvalue.ToString()) <= gUnitMaxKV)
+            if (double.Parse(newvalue) <= gUnitMaxKV)
                 Input_maxKV.Value = double.Parse(newvalue);
             else Input_maxKV.Value = gUnitMaxKV;
         }
@@ -512,7 +512,7 @@ namespace XRV
         {
             string newvalue = Input_maxmA.Value.ToString("0.#");
 
-            if (double.Parse(newvalue.ToString()) <= gUnitMaxmA)
+            if (double.Parse(newvalue) <= gUnitMaxmA)
                 Input_maxmA.Value = double.Parse(newvalue);
             else Input_maxmA.Value = gUnitMaxmA;
         }
@@ -521,7 +521,7 @@ namespace XRV
         {
             string newvalue = Input_LargeFilLimit.Value.ToString("0.#");
             // Filament and preheat limits are clamped to at most 6.
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_LargeFilLimit.Value = double.Parse(newvalue); }
             else { Input_LargeFilLimit.Value = 6; }
         }
@@ -529,7 +529,7 @@ namespace XRV
         private void Input_SmallFilLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_SmallFilLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_SmallFilLimit.Value = double.Parse(newvalue); }
             else { Input_SmallFilLimit.Value = 6; }
         }
@@ -537,7 +537,7 @@ namespace XRV
         private void Input_LargePreheatLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_LargePreheatLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_LargePreheatLimit.Value = double.Parse(newvalue); }
             else { Input_LargePreheatLimit.Value = 6; }
         }
@@ -545,7 +545,7 @@ namespace XRV
         private void Input_SmallPreheatLimit_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
             string newvalue = Input_SmallPreheatLimit.Value.ToString("0.#");
-            if (double.Parse(newvalue.ToString()) <= 6)
+            if (double.Parse(newvalue) <= 6)
             { Input_SmallPreheatLimit.Value = double.Parse(newvalue); }
             else { Input_SmallPreheatLimit.Value = 6; }
         }
@@ -593,7 +593,7 @@ namespace XRV
                 string returnedCmd; //this variable is used for checking if command was received by the power supply
                 int MaxKV;
                 int Max_mA, PowerValue, controlscheme;
-                string E_Input, UnitModel, last6, X_Num, MeasW, SerialNumber, SMAXKV, SMAXmA;
+                string E_Input, UnitModel, PolarityLetter, X_Num, MeasW, MaxEntry, SMAXKV, SMAXmA;
 
                 int index = this.list_UnitModels.SelectedIndex;
                 controlscheme = this.list_Polarity.SelectedIndex;
@@ -664,14 +664,14 @@ namespace XRV
                     else
                     {
                         MessageBox.Show(resource.GetString("Entering Custom Configuration Mode"), resource.GetString("XRV Programming"));
-                        SerialNumber = InputBox(resource.GetString("Enter the Units max KV value. For example, for a 225 KV unit simply enter 225."), resource.GetString("Max KV Requested"), "225");
+                        MaxEntry = InputBox(resource.GetString("Enter the Units max KV value. For example, for a 225 KV unit simply enter 225."), resource.GetString("Max KV Requested"), "225");
 
                         // An empty or non-numeric entry becomes 0.
-                        int.TryParse(SerialNumber, out MaxKV);
+                        int.TryParse(MaxEntry, out MaxKV);
 
-                        SerialNumber = InputBox(resource.GetString("Enter the Units max ma value. For example, for a 50 mA unit simply enter 50."), resource.GetString("Max mA Requested"), "30");
+                        MaxEntry = InputBox(resource.GetString("Enter the Units max ma value. For example, for a 50 mA unit simply enter 50."), resource.GetString("Max mA Requested"), "30");
 
-                        int.TryParse(SerialNumber, out Max_mA);
+                        int.TryParse(MaxEntry, out Max_mA);
 
                         // The power field is derived the same way as the presets. For example, 225
                         // kV and 30 mA give 6750.
@@ -679,7 +679,7 @@ namespace XRV
                         SMAXmA = PowerValue.ToString() + ",";
                         E_Input = InputBox(resource.GetString("Enter a 0 for Unipolar or a 1 for Bipolar."), resource.GetString("Polarity Selection"), "0");
 
-                        last6 = InputBox(resource.GetString("Enter a N for a Negative or a P for Positive Supply."), resource.GetString("Polarity Selection"), "N");
+                        PolarityLetter = InputBox(resource.GetString("Enter a N for a Negative or a P for Positive Supply."), resource.GetString("Polarity Selection"), "N");
 
                         SMAXKV = "," + MaxKV.ToString() + "," + Max_mA.ToString() + "," + E_Input + ",";
 
@@ -698,7 +698,7 @@ namespace XRV
 
                         // The model name is assembled from the entries. For example, 225, "N",
                         // "4500" and "X3922" give "XRV225N4500X3922,".
-                        UnitModel = "XRV" + MaxKV.ToString() + last6 + MeasW + X_Num + ",";
+                        UnitModel = "XRV" + MaxKV.ToString() + PolarityLetter + MeasW + X_Num + ",";
 
                         // Both power limit inputs are capped at the entered wattage.
                         this.Input_LargePowerLimit.Range = new Range(0.0, Double.Parse(MeasW));
